@@ -59,11 +59,11 @@ namespace Layer3BackgroundEditor
         {
             string layer3DataPath;
             if (Path.IsPathRooted(layer3PatchPath))
-                layer3DataPath = layer3PatchPath.Replace('/', '\\');
+                layer3DataPath = layer3PatchPath.Replace('/', Path.DirectorySeparatorChar);
             else
-                layer3DataPath = Path.Combine(romDirectory, layer3PatchPath).Replace('/', '\\');
-            if (!layer3DataPath.EndsWith("\\"))
-                layer3DataPath += "\\";
+                layer3DataPath = Path.Combine(romDirectory, layer3PatchPath).Replace('/', Path.DirectorySeparatorChar);
+            if (!layer3DataPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                layer3DataPath += Path.DirectorySeparatorChar;
             return layer3DataPath;
         }
 
@@ -114,7 +114,7 @@ namespace Layer3BackgroundEditor
                 {
                     //Ask the user to find the patch:
                    
-                    folderBrowserDialog1.SelectedPath = romDirectory.Replace('/', '\\');
+                    folderBrowserDialog1.SelectedPath = romDirectory.Replace('/', Path.DirectorySeparatorChar);
                     if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
                     {
                         MessageBox.Show("Layer 3 backgrounds cannot be edited without zenraren's Layer 3 Customizer patch. Please download it from SMW Central.",
@@ -502,6 +502,7 @@ namespace Layer3BackgroundEditor
 
         void saveBackgroundToLevel()
         {
+            saveToolStripMenuItem_Click(this, EventArgs.Empty);
         }
 
         static Point indexToSelectorPoint(int index)
@@ -1344,11 +1345,11 @@ namespace Layer3BackgroundEditor
                     bool replaceSucceeded = true;
                     if (replace.fromTilemapSelector.GetSelectedTilesBoundary() != Rectangle.Empty)
                         replaceSucceeded = tileIndexMatches && replaceSucceeded;
-                    if (replace.fromXFlip != ReplaceForm.SearchType.Either)
+                    if (replace.fromXFlip != ReplaceForm.SearchType.DontCare)
                         replaceSucceeded = xFlipMatches && replaceSucceeded;
-                    if (replace.fromYFlip != ReplaceForm.SearchType.Either)
+                    if (replace.fromYFlip != ReplaceForm.SearchType.DontCare)
                         replaceSucceeded = yFlipMatches && replaceSucceeded;
-                    if (replace.fromPriority != ReplaceForm.SearchType.Either)
+                    if (replace.fromPriority != ReplaceForm.SearchType.DontCare)
                         replaceSucceeded = priorityMatches && replaceSucceeded;
                     if (replace.fromPaletteIndex != -1)
                         replaceSucceeded = paletteIndexMatches && replaceSucceeded;
@@ -1703,7 +1704,7 @@ namespace Layer3BackgroundEditor
                 fileList.Info[mapGfxSlot].Unused = false;
                 fileList.Info[mapGfxSlot].DataSlot = true;
                 fileList.Info[mapGfxSlot].Name = "Level " + level.ToString("X3") + "'s L3 BG tilemap (first half)";
-                File.WriteAllBytes(Path.Combine(romDirectory, @"ExGraphics\ExGFX" + mapGfxSlot.ToString("X") + ".bin"), tilesTop);
+                File.WriteAllBytes(Path.Combine(romDirectory, "ExGraphics", "ExGFX" + mapGfxSlot.ToString("X") + ".bin"), tilesTop);
             }
 
             
@@ -1718,7 +1719,7 @@ namespace Layer3BackgroundEditor
                 fileList.Info[mapGfxSlot2].Unused = false;
                 fileList.Info[mapGfxSlot2].DataSlot = true;
                 fileList.Info[mapGfxSlot2].Name = "Level " + level.ToString("X3") + "'s L3 BG tilemap (second half)";
-                File.WriteAllBytes(Path.Combine(romDirectory, @"ExGraphics\ExGFX" + mapGfxSlot2.ToString("X") + ".bin"), tilesBottom);
+                File.WriteAllBytes(Path.Combine(romDirectory, "ExGraphics", "ExGFX" + mapGfxSlot2.ToString("X") + ".bin"), tilesBottom);
             }
 
             
@@ -1802,7 +1803,8 @@ namespace Layer3BackgroundEditor
             rom.Close();
             ClearChangesMade();
             MessageBox.Show("Background saved successfully! Please insert your ExGFX now (click on the Yellow poison mushroom in Lunar Magic's main window) to complete the process.", "Layer 3 Background Editor");
-            this.Close();
+            if (sender != this) //saveBackgroundToLevel() keeps the window open for the next level
+                this.Close();
         }
 
         void printAsarErrors(Assembler.ErrorData[] errorData, string path)
@@ -2024,6 +2026,7 @@ namespace Layer3BackgroundEditor
             if (g.swapSlot2 == 3)
                 gfxSlot3 = g.swapFile1;
 
+            UpdateGfxData(fileList);
             UpdateGfxSlots(fileList);
 
             bool[,] swapped = new bool[backgroundEditor.TileCountX, backgroundEditor.TileCountY];
