@@ -169,7 +169,9 @@ namespace worldlib
             PatchTableRow last = rows.Last(row => row.Values.Count > 0);
             while (Count < count)
             {
-                if (last.LineEnding == "")
+                //A row that ended the file gets a line break before the new one.
+                string ending = last.LineEnding;
+                if (ending == "")
                 {
                     last.LineEnding = newLine;
                     last.Changed = true;
@@ -178,7 +180,7 @@ namespace worldlib
                 row.Directive = new[] { "db", "dw", "dl" }[bytesPerEntry - 1];
                 row.Values.Clear();
                 row.PreCommentSpaceString = row.CommentString = "";
-                row.LineEnding = "";
+                row.LineEnding = ending;
                 for (int total = Count; row.Values.Count < entriesPerRow && total + row.Values.Count < count; )
                     row.Values.Add("$" + fillValue.ToString("X" + bytesPerEntry * 2));
                 row.Changed = true;
