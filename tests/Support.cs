@@ -101,7 +101,7 @@ namespace Tests
         //Form1 as Program builds it, shown; the windows it opens on the way are answered in order.
         public static Form1 Start(string rom, int level, params Action<Form>[] answers)
         {
-            using (new Answers(answers))
+            using (answers.Length > 0 || !Answers.Active ? new Answers(answers) : null)
             {
                 Form1 form = new Form1(rom, Dir(rom), level);
                 form.Show();
@@ -115,35 +115,52 @@ namespace Tests
     //records the message boxes' texts. A window that nothing answers is cancelled and fails the test.
     class Answers : IDisposable
     {
+        static Answers current;
+        static HashSet<Form> seen = new HashSet<Form>();
+        static List<string> unanswered = new List<string>();
         Queue<Action<Form>> answers;
-        HashSet<Form> seen = new HashSet<Form>();
         List<string> problems = new List<string>();
         public List<string> Messages = new List<string>();
+
+        static Answers()
+        {
+            Application.Idle += OnIdle;
+        }
 
         public Answers(params Action<Form>[] answers)
         {
             this.answers = new Queue<Action<Form>>(answers);
-            Application.Idle += OnIdle;
+            problems.AddRange(unanswered);
+            unanswered.Clear();
+            current = this;
         }
 
-        void OnIdle(object sender, EventArgs e)
+        public static bool Active
+        {
+            get { return current != null; }
+        }
+
+        static void OnIdle(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Visible || !form.Modal || !seen.Add(form))
                     continue;
+                //A dialog shown again is a new window to answer.
+                form.VisibleChanged += (s, a) => seen.Remove(form);
                 string text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
-                if (text != null)
-                    Messages.Add(text);
+                Answers answering = current;
+                if (text != null && answering != null)
+                    answering.Messages.Add(text);
                 try
                 {
-                    if (answers.Count == 0)
+                    if (answering == null || answering.answers.Count == 0)
                         throw new InvalidOperationException("nothing answers \"" + (text ?? form.Text) + "\"");
-                    answers.Dequeue()(form);
+                    answering.answers.Dequeue()(form);
                 }
                 catch (Exception exception)
                 {
-                    problems.Add(exception.ToString());
+                    (answering != null ? answering.problems : unanswered).Add(exception.ToString());
                     form.DialogResult = DialogResult.Cancel;
                 }
             }
@@ -151,7 +168,7 @@ namespace Tests
 
         public void Dispose()
         {
-            Application.Idle -= OnIdle;
+            current = null;
             if (problems.Count > 0 || answers.Count > 0)
                 throw new InvalidOperationException(answers.Count + " answers left; " + string.Join("\n", problems) + "\nMessages: " + string.Join("\n", Messages));
         }

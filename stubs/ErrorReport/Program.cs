@@ -1,5 +1,6 @@
 // STAND-IN for ErrorReport.exe, the maker's crash reporter that the editor starts with the path of the error
-// log it wrote. It is not that program and sends nothing anywhere: it prints the log and exits.
+// log it wrote. It is not that program and sends nothing anywhere: it prints the report, and keeps what it
+// would have sent beside the log as <log>.sent.
 using System;
 using System.IO;
 
@@ -12,8 +13,9 @@ static class ErrorReport
             Console.Error.WriteLine("usage: ErrorReport <error log>");
             return 1;
         }
-        Console.WriteLine("Error report for " + args[0] + ":");
-        Console.Write(File.ReadAllText(args[0]));
+        string report = "Error report for " + args[0] + ":" + Environment.NewLine + File.ReadAllText(args[0]);
+        Console.Write(report);
+        File.WriteAllText(args[0] + ".sent", report);
         return 0;
     }
 }

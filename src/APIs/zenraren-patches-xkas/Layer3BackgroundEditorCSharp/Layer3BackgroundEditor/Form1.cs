@@ -534,7 +534,7 @@ namespace Layer3BackgroundEditor
                         if(level!=sa1StatusValue && changesMade)
                         {
                             if(MessageBox.Show("The level has been changed in Lunar Magic.  Save this background to the old level (0x"+
-                                level.ToString("X3")+")?")==DialogResult.Yes)
+                                level.ToString("X3")+")?", "Layer 3 Background Editor", MessageBoxButtons.YesNo)==DialogResult.Yes)
                             {
                                 saveBackgroundToLevel();
                             }
@@ -554,7 +554,7 @@ namespace Layer3BackgroundEditor
                         //Save the background to the ROM before closing:
                         if(changesMade)
                         {
-                            if(MessageBox.Show("The ROM has been changed in Lunar Magic, so this window must now close.  Save the current background to the old ROM?")==DialogResult.Yes)
+                            if(MessageBox.Show("The ROM has been changed in Lunar Magic, so this window must now close.  Save the current background to the old ROM?", "Layer 3 Background Editor", MessageBoxButtons.YesNo)==DialogResult.Yes)
                             {
                                 saveBackgroundToLevel();
                                 Close();
