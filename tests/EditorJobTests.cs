@@ -20,7 +20,7 @@ namespace Tests
         }
 
         //Index, X flip and palette of a cell.
-        static string Describe(Form1 form, int x, int y)
+        internal static string Describe(Form1 form, int x, int y)
         {
             Layer3BackgroundEditor.Tile tile = TileAt(form, x, y);
             return tile.TileIndex.ToString("X3") + (tile.FlipX ? " x" : " -") + (tile.FlipY ? "y" : "-") + " p" + tile.PaletteIndex;
@@ -179,7 +179,7 @@ namespace Tests
             form.Dispose();
         }
 
-        static void WriteZst(string path, int tilemapWord0)
+        internal static void WriteZst(string path, int tilemapWord0)
         {
             byte[] state = new byte[134163 + 0x10000];
             Encoding.ASCII.GetBytes("ZSNES Save State File V143").CopyTo(state, 0);
