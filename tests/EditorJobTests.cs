@@ -277,6 +277,52 @@ namespace Tests
         }
 
         [Fact]
+        public void EditMenuCutsPastesDeletesToTheDefaultTileAndUndoes()
+        {
+            string rom = Stand.NewRom();
+            Form1 form = Stand.Start(rom, 0x105, Answers.Press("Yes"));
+            Editor selector = Stand.Get<Editor>(form, "tileSelector");
+            Editor editor = Stand.Get<Editor>(form, "backgroundEditor");
+            Stand.Drag(selector, 8, 0, 8, 0);                  //tile 001
+            Stand.Click(editor, 0, 0);
+            Stand.Menu(form, "deselectToolStripMenuItem");
+            Stand.Drag(selector, 16, 0, 16, 0);                //tile 002 becomes the default tile
+            Stand.Get<Button>(form, "button1").PerformClick();
+
+            Stand.Drag(editor, 0, 0, 0, 0);
+            Stand.Menu(form, "cutToolStripMenuItem");
+            Assert.Equal("002 -- p0", Describe(form, 0, 0));
+            Stand.Drag(editor, 16, 8, 16, 8);
+            Stand.Menu(form, "pasteToolStripMenuItem");
+            Assert.Equal("001 -- p0", Describe(form, 2, 1));
+            Stand.Menu(form, "deleteToolStripMenuItem1");
+            Assert.Equal("002 -- p0", Describe(form, 2, 1));
+            Stand.Menu(form, "undoToolStripMenuItem");
+            Assert.Equal("001 -- p0", Describe(form, 2, 1));
+            Assert.Equal("Layer 3 Background Tilemap Editor*", form.Text);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void HelpMenuShowsTheGuideAndTheBuildTime()
+        {
+            Form1 form = Stand.Start(Stand.NewRom(), 0x105, Answers.Press("Yes"));
+            Stand.Menu(form, "quickStartGuideToolStripMenuItem");
+            Form guide = Application.OpenForms.OfType<QuickStartGuideForm>().Single();
+            Assert.Contains("Manage Graphics Files", Stand.Find<TextBox>(guide, "guideTextBox").Text);
+            guide.Dispose();
+
+            //The program's link time is when it was built, not a hash.
+            DateTime built = File.GetLastWriteTime(typeof(Form1).Assembly.Location);
+            using (Answers answers = new Answers(Answers.Press("OK")))
+            {
+                Stand.Menu(form, "aboutToolStripMenuItem");
+                Assert.Contains(new[] { -1, 0, 1 }, day => answers.Messages.Single().Contains("Build time / version: " + built.AddDays(day).ToLongDateString()));
+            }
+            form.Dispose();
+        }
+
+        [Fact]
         public void LunarMagicsLevelSwitchSavesTheOldLevelAndLoadsTheNewOne()
         {
             string rom = Stand.NewRom();
