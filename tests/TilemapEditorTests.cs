@@ -56,7 +56,11 @@ namespace Tests
             Editor editor = NewEditor(false);
             List<Rectangle> selecting = new List<Rectangle>();
             int selected = 0, changed = 0;
+            Point hovered = Point.Empty;
+            int menus = 0;
             editor.TilesSelecting += (s, e) => selecting.Add(e.Bounds);
+            editor.TileHover += (s, e) => hovered = new Point(e.X * 100 + ((NumberTile)e.Tile).Number, e.Y);
+            editor.SelectedTilesContextMenuShow += (s, e) => menus++;
             editor.TilesSelected += (s, e) => selected++;
             editor.SelectionChanged += (s, e) => changed++;
             Stand.Drag(editor, 20, 4, 4, 12);
@@ -69,6 +73,10 @@ namespace Tests
             Assert.Equal(new[] { 0, 1, 2, 4, 5, 6 }, new[] { tiles.GetAt(0, 0), tiles.GetAt(1, 0), tiles.GetAt(2, 0), tiles.GetAt(0, 1), tiles.GetAt(1, 1), tiles.GetAt(2, 1) }
                 .Select(tile => ((NumberTile)tile).Number));
             Assert.NotSame(editor.GetTileAt(0, 0), tiles.GetAt(0, 0));
+            Assert.Equal(new Point(0 * 100 + 4, 1), hovered);
+            Stand.Click(editor, 28, 28, System.Windows.Forms.MouseButtons.Right);
+            Stand.Click(editor, 4, 4, System.Windows.Forms.MouseButtons.Right);
+            Assert.Equal(1, menus);
             editor.DeselectTiles();
             Assert.Equal(Rectangle.Empty, editor.GetSelectedTilesBoundary());
         }
