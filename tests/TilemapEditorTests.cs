@@ -109,6 +109,8 @@ namespace Tests
         {
             Editor editor = NewEditor();
             Stand.Drag(editor, 8, 8, 8, 8);          //cell (1,1)
+            Stand.Click(editor, 8, 8);               //a click on it changes nothing
+            Assert.False(editor.CanUndo());
             Stand.Drag(editor, 8, 8, 24, 8);         //to (3,1)
             Assert.Equal(5, At(editor, 3, 1));
             Assert.Equal(99, At(editor, 1, 1));

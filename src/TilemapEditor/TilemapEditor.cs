@@ -20,6 +20,8 @@ namespace TilemapEditor
         Point? selectionStart;
         Point? floatGrip;
         bool floatMoved;
+        //A selection lifted by the mouse is kept for Undo once it really moves.
+        bool liftedWithoutUndo;
         Bitmap canvas;
         bool[,] dirty = new bool[0, 0];
         int tilePixelSize = 8;
@@ -333,6 +335,7 @@ namespace TilemapEditor
         void PlaceFloat()
         {
             underFloat = null;
+            liftedWithoutUndo = false;
         }
 
         void ClearSelection()
@@ -348,6 +351,9 @@ namespace TilemapEditor
             destination.Y = Math.Max(0, Math.Min(destination.Y, TileCountY - selection.Height));
             if (destination == selection.Location)
                 return;
+            if (liftedWithoutUndo)
+                PushUndo();
+            liftedWithoutUndo = false;
             Tilemap floating = new Tilemap();
             floating.Resize(selection.Width, selection.Height);
             ForEachCell(selection, (x, y) => floating.SetAt(x - selection.X, y - selection.Y, tilemap.GetAt(x, y)));
@@ -409,7 +415,7 @@ namespace TilemapEditor
                     //Lift the selection: the cells it leaves become default tiles.
                     if (underFloat == null)
                     {
-                        PushUndo();
+                        liftedWithoutUndo = true;
                         underFloat = new Tilemap();
                         underFloat.Resize(selection.Width, selection.Height);
                         ForEachCell(new Rectangle(Point.Empty, selection.Size), (x, y) =>
