@@ -55,8 +55,8 @@ namespace TilemapEditor
             return Contains(x, y) ? tiles[x, y] : null;
         }
 
-        //The cells of an area, as copies.
-        internal Tilemap Copy(Rectangle area)
+        //The cells of an area, as copies of the tiles or as the tiles themselves.
+        internal Tilemap Copy(Rectangle area, bool cloneTiles = true)
         {
             Tilemap copy = new Tilemap();
             copy.Resize(area.Width, area.Height);
@@ -64,9 +64,17 @@ namespace TilemapEditor
                 for (int x = 0; x < area.Width; x++)
                 {
                     Tile tile = GetAt(area.X + x, area.Y + y);
-                    copy.SetAt(x, y, tile == null ? null : tile.Clone());
+                    copy.SetAt(x, y, tile == null || !cloneTiles ? tile : tile.Clone());
                 }
             return copy;
+        }
+
+        //Puts the tiles themselves into the cells from a place on.
+        internal void Place(Tilemap tiles, Point at)
+        {
+            for (int y = 0; y < tiles.Height; y++)
+                for (int x = 0; x < tiles.Width; x++)
+                    SetAt(at.X + x, at.Y + y, tiles.GetAt(x, y));
         }
     }
 }

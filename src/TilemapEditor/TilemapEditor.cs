@@ -178,12 +178,7 @@ namespace TilemapEditor
             PushUndo();
             selection = Rectangle.Intersect(new Rectangle(x, y, tiles.Width, tiles.Height), TilemapBounds());
             underFloat = tilemap.Copy(selection);
-            for (int j = 0; j < selection.Height; j++)
-                for (int i = 0; i < selection.Width; i++)
-                {
-                    Tile tile = tiles.GetAt(i, j);
-                    tilemap.SetAt(x + i, y + j, tile == null ? null : tile.Clone());
-                }
+            tilemap.Place(tiles.Copy(new Rectangle(0, 0, tiles.Width, tiles.Height)), new Point(x, y));
             MarkDirty(selection);
             OnSelectionChanged();
             OnUndoableActionOccurred();
@@ -258,9 +253,7 @@ namespace TilemapEditor
             if (!TilesAreSelected)
                 return;
             PushUndo();
-            Tilemap copy = new Tilemap();
-            copy.Resize(selection.Width, selection.Height);
-            ForEachCell(selection, (x, y) => copy.SetAt(x - selection.X, y - selection.Y, tilemap.GetAt(x, y)));
+            Tilemap copy = tilemap.Copy(selection, false);
             ForEachCell(selection, (x, y) => tilemap.SetAt(x, y, horizontally ?
                 copy.GetAt(selection.Right - 1 - x, y - selection.Y) : copy.GetAt(x - selection.X, selection.Bottom - 1 - y)));
             ForEachTile(selection, RaiseTilePropertyUpdate);
@@ -354,19 +347,12 @@ namespace TilemapEditor
             if (liftedWithoutUndo)
                 PushUndo();
             liftedWithoutUndo = false;
-            Tilemap floating = new Tilemap();
-            floating.Resize(selection.Width, selection.Height);
-            ForEachCell(selection, (x, y) => floating.SetAt(x - selection.X, y - selection.Y, tilemap.GetAt(x, y)));
-            ForEachCell(selection, (x, y) => tilemap.SetAt(x, y, underFloat.GetAt(x - selection.X, y - selection.Y)));
+            Tilemap floating = tilemap.Copy(selection, false);
+            tilemap.Place(underFloat, selection.Location);
             MarkDirty(selection);
             selection.Location = destination;
-            underFloat = new Tilemap();
-            underFloat.Resize(selection.Width, selection.Height);
-            ForEachCell(selection, (x, y) =>
-            {
-                underFloat.SetAt(x - selection.X, y - selection.Y, tilemap.GetAt(x, y));
-                tilemap.SetAt(x, y, floating.GetAt(x - selection.X, y - selection.Y));
-            });
+            underFloat = tilemap.Copy(selection, false);
+            tilemap.Place(floating, destination);
             MarkDirty(selection);
             floatMoved = true;
         }
