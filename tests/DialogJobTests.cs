@@ -128,6 +128,10 @@ namespace Tests
         {
             using (new Answers(Answers.Dialog<GraphicsSelector>(g =>
             {
+                //Only files that fit a slot's 0x800 bytes are offered: not SMW's 3bpp GFX00.
+                string[] files = Stand.Find<ListBox>(g, "fileListBox").Items.Cast<string>().ToArray();
+                Assert.Contains("028: GFX28", files);
+                Assert.DoesNotContain("000: GFX00", files);
                 for (int slot = 0; slot < 4; slot++)
                 {
                     Stand.Find<Button>(g, "slotButton" + (slot + 1)).PerformClick();

@@ -78,8 +78,10 @@ namespace Tests
             File.WriteAllText(notARom, "text");
             using (Answers answers = new Answers(Answers.Press("OK")))
             {
-                new Form1(notARom, Stand.Dir(rom), 0x105).Dispose();
+                Form1 form = Stand.Start(notARom, 0x105);
+                Application.DoEvents();
                 Assert.StartsWith("Could not open your ROM", answers.Messages.Single());
+                Assert.False(form.Visible);
             }
         }
 
@@ -104,11 +106,12 @@ namespace Tests
             Assert.Contains("boom", File.ReadAllText(log + ".sent"));
         }
 
-        //Places selector tiles 1-2 at (10,5), flips them, gives them palette 3, and saves.
+        //Places selector tiles 1-2 with priority at (10,5), flips them, gives them palette 3, and saves.
         static string PlaceFlipPaintAndSave()
         {
             string rom = Stand.NewRom();
             Form1 form = Stand.Start(rom, 0x105, Answers.Press("Yes"));
+            Stand.Get<CheckBox>(form, "priorityCheckBox").Checked = true;
             Stand.Drag(Stand.Get<Editor>(form, "tileSelector"), 8, 0, 16, 0);
             Stand.Click(Stand.Get<Editor>(form, "backgroundEditor"), 10 * 8, 5 * 8);
             Stand.Menu(form, "flipHorizontallyToolStripMenuItem");
@@ -135,7 +138,7 @@ namespace Tests
             Assert.Contains("; image 01 - used by at least level 105", data.RawString);
             byte[] top = File.ReadAllBytes(Path.Combine(dir, "ExGraphics", "ExGFX80.bin"));
             int cell = (5 * 32 + 10) * 2;
-            Assert.Equal(new byte[] { 0x02, 0x4C, 0x01, 0x4C, 0xFC, 0x00 }, top.Skip(cell).Take(6));
+            Assert.Equal(new byte[] { 0x02, 0x6C, 0x01, 0x6C, 0xFC, 0x00 }, top.Skip(cell).Take(6));
             Assert.Equal(0x1000, File.ReadAllBytes(Path.Combine(dir, "ExGraphics", "ExGFX81.bin")).Length);
 
             Rom saved = new Rom(rom);
@@ -256,6 +259,12 @@ namespace Tests
             string rom = Stand.NewRom();
             string dir = Stand.Dir(rom);
             Form1 form = Stand.Start(rom, 0x105, Answers.Press("Yes"));
+            //A Replace on the background as it starts (every tile X-flipped) is an unsaved change.
+            using (new Answers(Answers.Dialog<ReplaceForm>(r => Stand.Find<RadioButton>(r, "toXFlipOppositeBox").Checked = true, "Replace")))
+                Stand.Menu(form, "replaceToolStripMenuItem");
+            Assert.Equal("0FC x- p0", Describe(form, 63, 63));
+            Assert.Equal("Layer 3 Background Tilemap Editor*", form.Text);
+
             //Row 0: tile 1, tile 2 X-flipped, tile 3 palette 2, tile 1 X-flipped palette 2.
             File.WriteAllBytes(Path.Combine(dir, "top.bin"), new byte[] { 0x01, 0x00, 0x02, 0x40, 0x03, 0x08, 0x01, 0x48 }.Concat(new byte[0x1000 - 8]).ToArray());
             using (new Answers(Answers.Dialog<ImportManualForm>(d => d.textBox5.Text = Path.Combine(dir, "top.bin"), "OK")))

@@ -57,7 +57,8 @@ namespace Layer3BackgroundEditor
 			}
 			for (int i = 0; i < 0x1000; i++)
 			{
-				if (fileList.GetBitmapAt(i) == null || fileList.Info[i].DataSlot)
+				//A layer 3 slot holds 0x800 bytes of 2bpp tiles: only files that fit one are listed.
+				if (fileList.GetBitmapAt(i) == null || fileList.GetBitmapAt(i).Length > 0x800 || fileList.Info[i].DataSlot)
 					continue;
 				this.listedFiles.Add(i);
 				this.fileListBox.Items.Add(i.ToString("X3") + ": " + fileList.Info[i].Name);

@@ -577,6 +577,7 @@ namespace Layer3BackgroundEditor
             this.priorityCheckBox.TabIndex = 3;
             this.priorityCheckBox.Text = "Priority";
             this.priorityCheckBox.UseVisualStyleBackColor = true;
+            this.priorityCheckBox.CheckedChanged += new System.EventHandler(this.flipXCheckBox_CheckedChanged);
             // 
             // flipYCheckBox
             // 

@@ -93,7 +93,7 @@ namespace Layer3BackgroundEditor
                 MessageBox.Show("Could not open your ROM. Please make sure that:\n" +
                     "1. Your ROM is a valid US SMW ROM\n" +
                     "2. Your ROM has had at least one level saved in Lunar Magic.");
-                Close();
+                this.Shown += CloseOnStart;
                 return;
             }
 
@@ -1389,6 +1389,7 @@ namespace Layer3BackgroundEditor
                         backgroundEditor.SetTileAt(x, y, tile);
                     }
                 }
+            SetChangesMade();
             replace.Dispose();
         }
 
