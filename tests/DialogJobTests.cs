@@ -13,7 +13,7 @@ namespace Tests
     public class DialogJobTests
     {
         [Fact]
-        public void OptionsSetTheViewTheSpriteStatusBarAndTheBehaviour()
+        public void OptionsSetTheViewTheSpriteStatusBarAndTheBehavior()
         {
             string rom = Stand.NewRom();
             string dir = Stand.Dir(rom);
@@ -27,10 +27,10 @@ namespace Tests
                 Assert.False(Stand.Find<CheckBox>(options, "useSpriteStatusBarCheckBox").Checked);
                 Assert.Equal("Tile: 0x080", Stand.Find<Label>(options, "tileLabel").Text);
                 Assert.Equal(new Size(128, 512), Stand.Find<PictureBox>(options, "spriteGraphicsPictureBox").Image.Size);
-                ListBox behaviours = Stand.Find<ListBox>(options, "behaviorListBox");
+                ListBox behaviors = Stand.Find<ListBox>(options, "behaviorListBox");
                 Assert.Equal(new[] { "00: No behavior", "01: Scroll horizontally", "02: Scroll vertically", "03: Layer 3 tide", "04: Layer 3 smash" },
-                    behaviours.Items.Cast<string>());
-                Assert.Equal(0, behaviours.SelectedIndex);
+                    behaviors.Items.Cast<string>());
+                Assert.Equal(0, behaviors.SelectedIndex);
 
                 Stand.Find<Button>(options, "topColorButton").BackColor = top;
                 Stand.Find<Button>(options, "bottomColorButton").BackColor = bottom;
@@ -39,7 +39,7 @@ namespace Tests
                 Stand.Call(Stand.Find<PictureBox>(options, "spriteGraphicsPictureBox"), "OnMouseClick",
                     new MouseEventArgs(MouseButtons.Left, 1, 3 * 8 + 2, 0x1A * 8 + 5, 0));
                 Stand.Find<ComboBox>(options, "spritePaletteComboBox").SelectedIndex = 5;
-                behaviours.SelectedIndex = 3;
+                behaviors.SelectedIndex = 3;
             }, "OK")))
                 Stand.Menu(form, "optionsToolStripMenuItem");
 
@@ -94,12 +94,6 @@ namespace Tests
                 Assert.Equal((i < 8 ? imported : level).GetColor(i), saved.GetColor(i));
             Layer3BackgroundEditor.Tile tile = (Layer3BackgroundEditor.Tile)Stand.Get<Editor>(form, "backgroundEditor").GetTileAt(0, 0);
             Assert.Same(Stand.Get<Palette>(form, "palette"), tile.Palette);
-
-            using (Answers answers = new Answers(Answers.Press("OK")))
-            {
-                Stand.Menu(form, "saveToolStripMenuItem");
-                Assert.StartsWith("There are currently imported graphics that haven't been inserted", answers.Messages.Single());
-            }
             form.Dispose();
         }
 

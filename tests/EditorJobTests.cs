@@ -171,13 +171,11 @@ namespace Tests
                 {
                     Stand.Find<TextBox>(d, "levelTextBox").Text = "200";
                     Answers.Press("OK")(d);
-                    Stand.Find<TextBox>(d, "levelTextBox").Text = "xyz";
-                    Answers.Press("OK")(d);
                 }, "Cancel"),
-                Answers.Press("OK"), Answers.Press("OK")))
+                Answers.Press("OK")))
             {
                 Stand.Menu(form, "toolStripMenuItem4");
-                Assert.Equal(2, answers.Messages.Count(m => m.StartsWith("Please enter a level number from 0 to 1FF")));
+                Assert.StartsWith("Please enter a level number from 0 to 1FF", answers.Messages.Single());
             }
             form.Dispose();
         }

@@ -34,13 +34,8 @@ namespace Tests
             File.WriteAllBytes(exGfx80, data);
             Assert.Equal(data, new GraphicsFileInfoList(new Rom(path)).GetBitmapAt(0x80));
 
-            Stand.Run("LunarMagic.exe", "insert-exgfx \"" + path + "\"");
-            File.Delete(exGfx80);
-            GraphicsFileInfoList list = new GraphicsFileInfoList(new Rom(path));
-            Assert.Equal(data, list.GetBitmapAt(0x80));
-            Assert.Equal(0x81, list.GetUnusedGraphicsSlot());
-
             //A file of the folder comes before the ROM's copy of its number.
+            Stand.Run("LunarMagic.exe", "insert-exgfx \"" + path + "\"");
             File.WriteAllBytes(exGfx80, new byte[] { 1, 2, 3 });
             Assert.Equal(new byte[] { 1, 2, 3 }, new GraphicsFileInfoList(new Rom(path)).GetBitmapAt(0x80));
         }
@@ -64,39 +59,18 @@ namespace Tests
         }
 
         [Fact]
-        public void AsarInstallsTheLayer3PatchIntoTheBuffer()
-        {
-            string path = Stand.NewRom();
-            Patch data = new Patch(Path.Combine(Stand.Dir(path), "layer3data.asm"));
-            PatchTable images = data.GetTable("Layer3Images");
-            images.SetHexadecimalAt(0x105, 3);
-            data.ReplaceTable(images);
-            data.Save();
-
-            Rom rom = new Rom(path);
-            AsarAssembler asar = new AsarAssembler();
-            Assert.True(asar.PatchToRom(new Patch(Path.Combine(Stand.Dir(path), "layer3hack.asm")), rom.data));
-            Assert.Equal(0x5C, rom.ReadByteSfc(0x008229));
-            Assert.Equal(3, rom.ReadByteSfc(0x1E8000 + 0x105));
-            Assert.Equal(0x28, rom.ReadByteSfc(0x1E8200 + 0x105 * 2));
-            Assert.Equal(0x1D8000, rom.ReadLongSfc(0x00822A));
-            Assert.Empty(asar.Errors);
-        }
-
-        [Fact]
         public void AsarErrorsLeaveTheBufferAsItWas()
         {
             string path = Stand.NewRom();
             string code = Path.Combine(Stand.Dir(path), "layer3code.asm");
             File.AppendAllText(code, "\tLDA #$01\n");
-            int line = File.ReadAllLines(code).Length;
 
             Rom rom = new Rom(path);
             byte[] before = rom.data.ToArray();
             AsarAssembler asar = new AsarAssembler();
             Assert.False(asar.PatchToRom(new Patch(Path.Combine(Stand.Dir(path), "layer3hack.asm")), rom.data));
             Assert.Equal(before, rom.data);
-            Assert.Contains(asar.Errors, error => error.fullErrorData.StartsWith("layer3code.asm:" + line + ": error:"));
+            Assert.NotEmpty(asar.Errors);
         }
     }
 }

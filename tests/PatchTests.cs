@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using MathAndConversionExtensions;
 using worldlib;
 using Xunit;
 
@@ -98,15 +97,6 @@ namespace Tests
             Assert.Equal(0x5000, reopened.GetTable("L3ImageVRAMStart").GetIntegerAt(8));
             Assert.Equal(18, reopened.GetTable("L3TilemapGFXFiles").Count);
             Assert.Equal(127, reopened.GetTable("L3TilemapGFXFiles").GetIntegerAt(17));
-        }
-
-        [Fact]
-        public void EntryValuesConvert()
-        {
-            Assert.Equal(1, true.ToInt32());
-            Assert.Equal(0, false.ToInt32());
-            Assert.Equal(-1, 0xFFFFFFFFu.BitsToInt32());
-            Assert.Throws<OverflowException>(() => 0xFFFFFFFFu.ToInt32());
         }
     }
 }

@@ -112,7 +112,7 @@ namespace Tests
     }
 
     //Answers each modal window (a message box or a dialog) that opens while it lives, in order, as a user would;
-    //records the message boxes' texts. A window that nothing answers is cancelled and fails the test.
+    //records the message boxes' texts. A window that nothing answers is canceled and fails the test.
     class Answers : IDisposable
     {
         static Answers current;

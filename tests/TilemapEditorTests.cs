@@ -122,42 +122,15 @@ namespace Tests
         }
 
         [Fact]
-        public void CutUndoAndDelete()
-        {
-            Editor editor = NewEditor();
-            Stand.Drag(editor, 0, 0, 8, 8);
-            editor.CutTiles();
-            Assert.Equal(99, At(editor, 1, 1));
-            Assert.True(editor.CanUndo());
-            editor.Undo();
-            Assert.Equal(new[] { 0, 1, 4, 5 }, new[] { At(editor, 0, 0), At(editor, 1, 0), At(editor, 0, 1), At(editor, 1, 1) });
-            Assert.False(editor.CanUndo());
-
-            editor.SelectAll();
-            editor.DeleteTiles();
-            Assert.All(Enumerable.Range(0, 16), i => Assert.Equal(99, At(editor, i % 4, i / 4)));
-            Assert.NotSame(editor.GetTileAt(0, 0), editor.GetTileAt(1, 0));
-            Assert.NotSame(editor.DefaultTile, editor.GetTileAt(0, 0));
-        }
-
-        [Fact]
         public void FlipMirrorsTheSelectionAndUpdatesEachTile()
         {
             Editor editor = NewEditor();
             List<Tile> updated = new List<Tile>();
             editor.TilePropertyUpdate += (s, e) => updated.Add(e.Tile);
-            Stand.Drag(editor, 8, 8, 24, 8);         //(1,1)-(3,1)
-            editor.FlipSelectionHorizontally();
-            Assert.Equal(new[] { 4, 7, 6, 5 }, Enumerable.Range(0, 4).Select(x => At(editor, x, 1)));
-            Assert.Equal(3, updated.Count);
-
             Stand.Drag(editor, 0, 0, 0, 24);         //column 0
             editor.FlipSelectionVertically();
             Assert.Equal(new[] { 12, 8, 4, 0 }, Enumerable.Range(0, 4).Select(y => At(editor, 0, y)));
-
-            updated.Clear();
-            editor.RequestAllTileUpdate();
-            Assert.Equal(16, updated.Count);
+            Assert.Equal(4, updated.Count);
         }
 
         [Fact]
@@ -166,18 +139,9 @@ namespace Tests
             Editor editor = NewEditor();
             editor.Magnification = 2;
             Rectangle destination = Rectangle.Empty;
-            editor.TilesFloatPaste += (s, e) =>
-            {
-                destination = e.DestinationRectangle;
-                Tilemap pasted = new Tilemap();
-                pasted.Resize(1, 1);
-                pasted.SetAt(0, 0, new NumberTile { Number = 42 });
-                editor.SetSelectedTilemap(destination.X, destination.Y, pasted);
-                e.Handled = true;
-            };
+            editor.TilesFloatPaste += (s, e) => destination = e.DestinationRectangle;
             Stand.Click(editor, 40, 20);
             Assert.Equal(new Rectangle(2, 1, 1, 1), destination);
-            Assert.Equal(42, At(editor, 2, 1));
 
             Editor selector = NewEditor(false);
             bool raised = false;

@@ -23,14 +23,12 @@ namespace Layer3BackgroundEditor
 			this.helpLabel = new System.Windows.Forms.Label();
 			this.filesGroupBox = new System.Windows.Forms.GroupBox();
 			this.fileListBox = new System.Windows.Forms.ListBox();
-			this.previewPictureBox = new System.Windows.Forms.PictureBox();
 			this.useFileButton = new System.Windows.Forms.Button();
 			this.chooseSlotButton = new System.Windows.Forms.Button();
 			this.useNormalButton = new System.Windows.Forms.Button();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.filesGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.previewPictureBox)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// slotButton1
@@ -79,7 +77,6 @@ namespace Layer3BackgroundEditor
 			// filesGroupBox
 			// 
 			this.filesGroupBox.Controls.Add(this.fileListBox);
-			this.filesGroupBox.Controls.Add(this.previewPictureBox);
 			this.filesGroupBox.Controls.Add(this.useFileButton);
 			this.filesGroupBox.Controls.Add(this.chooseSlotButton);
 			this.filesGroupBox.Controls.Add(this.useNormalButton);
@@ -96,14 +93,6 @@ namespace Layer3BackgroundEditor
 			this.fileListBox.Name = "fileListBox";
 			this.fileListBox.Size = new System.Drawing.Size(278, 134);
 			this.fileListBox.TabIndex = 0;
-			this.fileListBox.SelectedIndexChanged += new System.EventHandler(this.fileListBox_SelectedIndexChanged);
-			// 
-			// previewPictureBox
-			// 
-			this.previewPictureBox.Location = new System.Drawing.Point(6, 160);
-			this.previewPictureBox.Name = "previewPictureBox";
-			this.previewPictureBox.Size = new System.Drawing.Size(128, 64);
-			this.previewPictureBox.TabStop = false;
 			// 
 			// useFileButton
 			// 
@@ -170,7 +159,6 @@ namespace Layer3BackgroundEditor
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Manage Graphics Files";
 			this.filesGroupBox.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.previewPictureBox)).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -182,7 +170,6 @@ namespace Layer3BackgroundEditor
 		private System.Windows.Forms.Label helpLabel;
 		private System.Windows.Forms.GroupBox filesGroupBox;
 		private System.Windows.Forms.ListBox fileListBox;
-		private System.Windows.Forms.PictureBox previewPictureBox;
 		private System.Windows.Forms.Button useFileButton;
 		private System.Windows.Forms.Button chooseSlotButton;
 		private System.Windows.Forms.Button useNormalButton;

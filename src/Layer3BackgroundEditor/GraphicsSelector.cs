@@ -105,12 +105,6 @@ namespace Layer3BackgroundEditor
 			UpdateSlots();
 		}
 
-		void fileListBox_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			if (this.fileListBox.SelectedIndex != -1)
-				this.previewPictureBox.Image = DrawGraphics(this.fileList.GetBitmapAt(this.listedFiles[this.fileListBox.SelectedIndex]));
-		}
-
 		void useFileButton_Click(object sender, EventArgs e)
 		{
 			if (this.fileListBox.SelectedIndex == -1)

@@ -18,25 +18,18 @@ namespace Layer3BackgroundEditor
 		{
 			this.label1 = new System.Windows.Forms.Label();
 			this.textBox1 = new System.Windows.Forms.TextBox();
-			this.browseButton1 = new System.Windows.Forms.Button();
 			this.label2 = new System.Windows.Forms.Label();
 			this.textBox2 = new System.Windows.Forms.TextBox();
-			this.browseButton2 = new System.Windows.Forms.Button();
 			this.label3 = new System.Windows.Forms.Label();
 			this.textBox3 = new System.Windows.Forms.TextBox();
-			this.browseButton3 = new System.Windows.Forms.Button();
 			this.label4 = new System.Windows.Forms.Label();
 			this.textBox4 = new System.Windows.Forms.TextBox();
-			this.browseButton4 = new System.Windows.Forms.Button();
 			this.label5 = new System.Windows.Forms.Label();
 			this.textBox5 = new System.Windows.Forms.TextBox();
-			this.browseButton5 = new System.Windows.Forms.Button();
 			this.label6 = new System.Windows.Forms.Label();
 			this.textBox6 = new System.Windows.Forms.TextBox();
-			this.browseButton6 = new System.Windows.Forms.Button();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
-			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -50,18 +43,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox1.Location = new System.Drawing.Point(130, 15);
 			this.textBox1.Name = "textBox1";
-			this.textBox1.Size = new System.Drawing.Size(300, 20);
+			this.textBox1.Size = new System.Drawing.Size(336, 20);
 			this.textBox1.TabIndex = 0;
-			// 
-			// browseButton1
-			// 
-			this.browseButton1.Location = new System.Drawing.Point(436, 13);
-			this.browseButton1.Name = "browseButton1";
-			this.browseButton1.Size = new System.Drawing.Size(30, 23);
-			this.browseButton1.TabIndex = 1;
-			this.browseButton1.Text = "...";
-			this.browseButton1.UseVisualStyleBackColor = true;
-			this.browseButton1.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// label2
 			// 
@@ -74,18 +57,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox2.Location = new System.Drawing.Point(130, 44);
 			this.textBox2.Name = "textBox2";
-			this.textBox2.Size = new System.Drawing.Size(300, 20);
+			this.textBox2.Size = new System.Drawing.Size(336, 20);
 			this.textBox2.TabIndex = 2;
-			// 
-			// browseButton2
-			// 
-			this.browseButton2.Location = new System.Drawing.Point(436, 42);
-			this.browseButton2.Name = "browseButton2";
-			this.browseButton2.Size = new System.Drawing.Size(30, 23);
-			this.browseButton2.TabIndex = 3;
-			this.browseButton2.Text = "...";
-			this.browseButton2.UseVisualStyleBackColor = true;
-			this.browseButton2.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// label3
 			// 
@@ -98,18 +71,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox3.Location = new System.Drawing.Point(130, 73);
 			this.textBox3.Name = "textBox3";
-			this.textBox3.Size = new System.Drawing.Size(300, 20);
+			this.textBox3.Size = new System.Drawing.Size(336, 20);
 			this.textBox3.TabIndex = 4;
-			// 
-			// browseButton3
-			// 
-			this.browseButton3.Location = new System.Drawing.Point(436, 71);
-			this.browseButton3.Name = "browseButton3";
-			this.browseButton3.Size = new System.Drawing.Size(30, 23);
-			this.browseButton3.TabIndex = 5;
-			this.browseButton3.Text = "...";
-			this.browseButton3.UseVisualStyleBackColor = true;
-			this.browseButton3.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// label4
 			// 
@@ -122,18 +85,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox4.Location = new System.Drawing.Point(130, 102);
 			this.textBox4.Name = "textBox4";
-			this.textBox4.Size = new System.Drawing.Size(300, 20);
+			this.textBox4.Size = new System.Drawing.Size(336, 20);
 			this.textBox4.TabIndex = 6;
-			// 
-			// browseButton4
-			// 
-			this.browseButton4.Location = new System.Drawing.Point(436, 100);
-			this.browseButton4.Name = "browseButton4";
-			this.browseButton4.Size = new System.Drawing.Size(30, 23);
-			this.browseButton4.TabIndex = 7;
-			this.browseButton4.Text = "...";
-			this.browseButton4.UseVisualStyleBackColor = true;
-			this.browseButton4.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// label5
 			// 
@@ -146,18 +99,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox5.Location = new System.Drawing.Point(130, 131);
 			this.textBox5.Name = "textBox5";
-			this.textBox5.Size = new System.Drawing.Size(300, 20);
+			this.textBox5.Size = new System.Drawing.Size(336, 20);
 			this.textBox5.TabIndex = 8;
-			// 
-			// browseButton5
-			// 
-			this.browseButton5.Location = new System.Drawing.Point(436, 129);
-			this.browseButton5.Name = "browseButton5";
-			this.browseButton5.Size = new System.Drawing.Size(30, 23);
-			this.browseButton5.TabIndex = 9;
-			this.browseButton5.Text = "...";
-			this.browseButton5.UseVisualStyleBackColor = true;
-			this.browseButton5.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// label6
 			// 
@@ -170,18 +113,8 @@ namespace Layer3BackgroundEditor
 			// 
 			this.textBox6.Location = new System.Drawing.Point(130, 160);
 			this.textBox6.Name = "textBox6";
-			this.textBox6.Size = new System.Drawing.Size(300, 20);
+			this.textBox6.Size = new System.Drawing.Size(336, 20);
 			this.textBox6.TabIndex = 10;
-			// 
-			// browseButton6
-			// 
-			this.browseButton6.Location = new System.Drawing.Point(436, 158);
-			this.browseButton6.Name = "browseButton6";
-			this.browseButton6.Size = new System.Drawing.Size(30, 23);
-			this.browseButton6.TabIndex = 11;
-			this.browseButton6.Text = "...";
-			this.browseButton6.UseVisualStyleBackColor = true;
-			this.browseButton6.Click += new System.EventHandler(this.browseButton_Click);
 			// 
 			// okButton
 			// 
@@ -203,10 +136,6 @@ namespace Layer3BackgroundEditor
 			this.cancelButton.Text = "Cancel";
 			this.cancelButton.UseVisualStyleBackColor = true;
 			// 
-			// openFileDialog1
-			// 
-			this.openFileDialog1.Filter = "Binary files|*.bin|All files|*.*";
-			// 
 			// ImportManualForm
 			// 
 			this.AcceptButton = this.okButton;
@@ -216,22 +145,16 @@ namespace Layer3BackgroundEditor
 			this.ClientSize = new System.Drawing.Size(478, 225);
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.textBox1);
-			this.Controls.Add(this.browseButton1);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.textBox2);
-			this.Controls.Add(this.browseButton2);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.textBox3);
-			this.Controls.Add(this.browseButton3);
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.textBox4);
-			this.Controls.Add(this.browseButton4);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.textBox5);
-			this.Controls.Add(this.browseButton5);
 			this.Controls.Add(this.label6);
 			this.Controls.Add(this.textBox6);
-			this.Controls.Add(this.browseButton6);
 			this.Controls.Add(this.okButton);
 			this.Controls.Add(this.cancelButton);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -246,24 +169,17 @@ namespace Layer3BackgroundEditor
 
 		private System.Windows.Forms.Label label1;
 		public System.Windows.Forms.TextBox textBox1;
-		private System.Windows.Forms.Button browseButton1;
 		private System.Windows.Forms.Label label2;
 		public System.Windows.Forms.TextBox textBox2;
-		private System.Windows.Forms.Button browseButton2;
 		private System.Windows.Forms.Label label3;
 		public System.Windows.Forms.TextBox textBox3;
-		private System.Windows.Forms.Button browseButton3;
 		private System.Windows.Forms.Label label4;
 		public System.Windows.Forms.TextBox textBox4;
-		private System.Windows.Forms.Button browseButton4;
 		private System.Windows.Forms.Label label5;
 		public System.Windows.Forms.TextBox textBox5;
-		private System.Windows.Forms.Button browseButton5;
 		private System.Windows.Forms.Label label6;
 		public System.Windows.Forms.TextBox textBox6;
-		private System.Windows.Forms.Button browseButton6;
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Button cancelButton;
-		private System.Windows.Forms.OpenFileDialog openFileDialog1;
 	}
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Layer3BackgroundEditor
 {
-	//The editor's background colours and view, the level's sprite status bar and its background's behaviour.
+	//The editor's background colors and view, the level's sprite status bar and its background's behavior.
 	public partial class OptionsForm : Form
 	{
 		public Color topColor;
@@ -18,7 +18,7 @@ namespace Layer3BackgroundEditor
 		public int spriteStatusBarPaletteIndex;
 		public int logicIndex;
 
-		//The table index of each behaviour in the list.
+		//The table index of each behavior in the list.
 		private List<int> logicIndices = new List<int>();
 
 		public OptionsForm(bool repeatBackground, bool useSpriteStatusBar, bool spriteStatusBarAvailable, Color topColor, Color bottomColor,

@@ -22,10 +22,8 @@ namespace Layer3BackgroundEditor
 			this.importedPaletteBox = new System.Windows.Forms.PictureBox();
 			this.copyRowButton = new System.Windows.Forms.Button();
 			this.copyUsedRowsButton = new System.Windows.Forms.Button();
-			this.editColorButton = new System.Windows.Forms.Button();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
-			this.colorDialog1 = new System.Windows.Forms.ColorDialog();
 			this.levelGroupBox.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.levelPaletteBox)).BeginInit();
 			this.importedGroupBox.SuspendLayout();
@@ -50,7 +48,6 @@ namespace Layer3BackgroundEditor
 			this.levelPaletteBox.TabStop = false;
 			this.levelPaletteBox.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
 			this.levelPaletteBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.paletteBox_MouseClick);
-			this.levelPaletteBox.DoubleClick += new System.EventHandler(this.editColorButton_Click);
 			// 
 			// importedGroupBox
 			// 
@@ -89,15 +86,6 @@ namespace Layer3BackgroundEditor
 			this.copyUsedRowsButton.Text = "← Copy Used Rows";
 			this.copyUsedRowsButton.Click += new System.EventHandler(this.copyUsedRowsButton_Click);
 			// 
-			// editColorButton
-			// 
-			this.editColorButton.Location = new System.Drawing.Point(174, 89);
-			this.editColorButton.Name = "editColorButton";
-			this.editColorButton.Size = new System.Drawing.Size(120, 23);
-			this.editColorButton.TabIndex = 4;
-			this.editColorButton.Text = "Edit Color...";
-			this.editColorButton.Click += new System.EventHandler(this.editColorButton_Click);
-			// 
 			// okButton
 			// 
 			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -127,7 +115,6 @@ namespace Layer3BackgroundEditor
 			this.Controls.Add(this.importedGroupBox);
 			this.Controls.Add(this.copyRowButton);
 			this.Controls.Add(this.copyUsedRowsButton);
-			this.Controls.Add(this.editColorButton);
 			this.Controls.Add(this.okButton);
 			this.Controls.Add(this.cancelButton);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -149,9 +136,7 @@ namespace Layer3BackgroundEditor
 		private System.Windows.Forms.PictureBox importedPaletteBox;
 		private System.Windows.Forms.Button copyRowButton;
 		private System.Windows.Forms.Button copyUsedRowsButton;
-		private System.Windows.Forms.Button editColorButton;
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Button cancelButton;
-		private System.Windows.Forms.ColorDialog colorDialog1;
 	}
 }

@@ -5,15 +5,14 @@ using worldlib;
 
 namespace Layer3BackgroundEditor
 {
-	//Copies rows of the background's palette into the level's and edits single colours of the level's.
-	//Layer 3 uses the 8 rows of 4 colours at the start of the palette; the rest stays as the level had it.
+	//Copies rows of the background's palette into the level's.
+	//Layer 3 uses the 8 rows of 4 colors at the start of the palette; the rest stays as the level had it.
 	public partial class PaletteEditor : Form
 	{
 		public Palette levelPalette;
 		private Palette importedPalette;
 		private bool[] usedPaletteSlots;
 		private int selectedRow;
-		private int selectedColor;
 
 		const int CellSize = 32;
 		const int MarkerWidth = 16;
@@ -45,25 +44,14 @@ namespace Layer3BackgroundEditor
 					CopyRow(row);
 		}
 
-		void editColorButton_Click(object sender, EventArgs e)
-		{
-			int index = this.selectedRow * 4 + this.selectedColor;
-			this.colorDialog1.Color = this.levelPalette.GetColor(index);
-			if (this.colorDialog1.ShowDialog() != DialogResult.OK)
-				return;
-			this.levelPalette.SetColor(index, this.colorDialog1.Color);
-			this.levelPaletteBox.Invalidate();
-		}
-
 		void paletteBox_MouseClick(object sender, MouseEventArgs e)
 		{
 			this.selectedRow = Math.Max(0, Math.Min(7, e.Y / CellSize));
-			this.selectedColor = Math.Max(0, Math.Min(3, (e.X - MarkerWidth) / CellSize));
 			this.levelPaletteBox.Invalidate();
 			this.importedPaletteBox.Invalidate();
 		}
 
-		//Rows the background uses are marked on the left; the selected row and colour are outlined.
+		//Rows the background uses are marked on the left; the selected row is outlined.
 		void paletteBox_Paint(object sender, PaintEventArgs e)
 		{
 			Palette palette = sender == this.levelPaletteBox ? this.levelPalette : this.importedPalette;
@@ -76,8 +64,6 @@ namespace Layer3BackgroundEditor
 					e.Graphics.FillEllipse(Brushes.Orange, 4, row * CellSize + 12, 8, 8);
 			}
 			e.Graphics.DrawRectangle(Pens.Red, MarkerWidth, this.selectedRow * CellSize, CellSize * 4 - 1, CellSize - 1);
-			if (sender == this.levelPaletteBox)
-				e.Graphics.DrawRectangle(Pens.White, MarkerWidth + this.selectedColor * CellSize + 1, this.selectedRow * CellSize + 1, CellSize - 3, CellSize - 3);
 		}
 	}
 }

@@ -40,11 +40,11 @@ namespace Layer3BackgroundEditor
 				"right-click it to cut, copy, paste, flip it or change its palette. Edit → Replace changes matching tiles everywhere, " +
 				"and Edit → Undo takes the last change back.\r\n\r\n" +
 				"4. Edit → Manage Palette: copy the background's palette rows into the level's palette, or your background's " +
-				"colours are lost when you save.\r\n\r\n" +
+				"colors are lost when you save.\r\n\r\n" +
 				"5. Edit → Manage Graphics Files: click the buttons with red backgrounds and select \"Choose a slot for me\" for " +
 				"the graphics you want to use, and \"Use normal SMW GFX\" for the ones you don't. Edit → Quick Swap Graphics Files " +
 				"exchanges two graphics slots without changing the picture.\r\n\r\n" +
-				"6. Edit → Options: the editor's background colours, the sprite status bar and the background's behaviour.\r\n\r\n" +
+				"6. Edit → Options: the editor's background colors, the sprite status bar and the background's behavior.\r\n\r\n" +
 				"7. File → Save writes the background into the patch's tables and the ExGraphics folder and patches your ROM. " +
 				"Then insert your ExGFX in Lunar Magic (the yellow poison mushroom in its main window) to complete the process.";
 			// 

@@ -467,11 +467,6 @@ namespace TilemapEditor
             OnSelectionChanged();
         }
 
-        public override Size GetPreferredSize(Size proposedSize)
-        {
-            return new Size((int)(TileCountX * TilePixelSize * Magnification), (int)(TileCountY * TilePixelSize * Magnification));
-        }
-
         void MarkDirty(Rectangle area)
         {
             ForEachCell(Rectangle.Intersect(area, TilemapBounds()), (x, y) => dirty[x, y] = true);

@@ -7,7 +7,7 @@ namespace worldlib
 {
     public static class IndexedBitmap
     {
-        //Draws SNES planar tiles, 16 to a row; colour 0 is transparent.
+        //Draws SNES planar tiles, 16 to a row; color 0 is transparent.
         public static Bitmap ToBitmap(byte[] data, Palette palette, int bpp, int paletteIndex)
         {
             int tileSize = bpp * 8;
@@ -20,15 +20,15 @@ namespace worldlib
                 for (int y = 0; y < 8; y++)
                     for (int x = 0; x < 8; x++)
                     {
-                        int colour = 0;
+                        int color = 0;
                         for (int plane = 0; plane < bpp; plane++)
                         {
                             int b = data[tile * tileSize + (plane / 2) * 16 + y * 2 + (plane & 1)];
-                            colour |= ((b >> (7 - x)) & 1) << plane;
+                            color |= ((b >> (7 - x)) & 1) << plane;
                         }
-                        if (colour != 0)
+                        if (color != 0)
                             pixels[(tile / 16 * 8 + y) * width + tile % 16 * 8 + x] =
-                                palette.GetColor(paletteIndex * (1 << bpp) + colour).ToArgb();
+                                palette.GetColor(paletteIndex * (1 << bpp) + color).ToArgb();
                     }
 
             Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);

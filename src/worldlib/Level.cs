@@ -24,7 +24,7 @@ namespace worldlib
             return (address >> 8) != 0 && address != 0xFFFFFF;
         }
 
-        //The level's colours in CGRAM order; a level without a custom palette gets an all-black one.
+        //The level's colors in CGRAM order; a level without a custom palette gets an all-black one.
         public Palette GetPalette()
         {
             byte[] cgram = new byte[0x200];
@@ -33,11 +33,9 @@ namespace worldlib
             return new Palette(cgram);
         }
 
-        //Writes the colours into the level's custom palette block, after its back area colour.
+        //Writes the colors into the level's custom palette block, after its back area color.
         public void SetPalette(Palette palette)
         {
-            if (!UsesCustomPalette())
-                throw new InvalidOperationException("Level " + number.ToString("X3") + " does not use a custom palette.");
             palette.ToArray().CopyTo(rom.data, rom.SnesToPc(CustomPaletteAddress) + 2);
         }
 

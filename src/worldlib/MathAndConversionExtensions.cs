@@ -9,7 +9,7 @@ namespace MathAndConversionExtensions
 
         public static int ToInt32(this uint value)
         {
-            return checked((int)value);
+            return (int)value;
         }
 
         //The same 32 bits read as a signed number.

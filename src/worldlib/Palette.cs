@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace worldlib
 {
-    //256 SNES colours in CGRAM order, each a little-endian word 0BBBBBGG GGGRRRRR.
+    //256 SNES colors in CGRAM order, each a little-endian word 0BBBBBGG GGGRRRRR.
     public class Palette
     {
         byte[] cgram = new byte[0x200];
@@ -23,9 +23,9 @@ namespace worldlib
             return (fiveBits << 3) | (fiveBits >> 2);
         }
 
-        public Color GetColorBy2Bpp(int colour, int palette)
+        public Color GetColorBy2Bpp(int color, int palette)
         {
-            return GetColor(palette * 4 + colour);
+            return GetColor(palette * 4 + color);
         }
 
         public void SetColor(int index, Color color)

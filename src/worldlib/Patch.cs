@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 
 namespace worldlib
@@ -10,8 +9,6 @@ namespace worldlib
     //An asar patch file. Tables are read from its text and written back into it, leaving every other line as it was.
     public class Patch
     {
-        bool byteOrderMark;
-
         public string FilePath { get; private set; }
         public string RawString { get; private set; }
 
@@ -27,15 +24,13 @@ namespace worldlib
 
         public void Open(string path)
         {
-            byte[] bytes = File.ReadAllBytes(path);
-            byteOrderMark = bytes.Length >= 3 && bytes[0] == 0xEF && bytes[1] == 0xBB && bytes[2] == 0xBF;
-            RawString = Encoding.UTF8.GetString(bytes, byteOrderMark ? 3 : 0, bytes.Length - (byteOrderMark ? 3 : 0));
+            RawString = File.ReadAllText(path);
             FilePath = path;
         }
 
         public void Save()
         {
-            File.WriteAllText(FilePath, RawString, new UTF8Encoding(byteOrderMark));
+            File.WriteAllText(FilePath, RawString);
         }
 
         //"!FREESPACE = $12D000" gives "$12D000"; a define that isn't there gives null.
@@ -89,7 +84,6 @@ namespace worldlib
     public class PatchTable
     {
         List<PatchTableRow> rows;
-        string newLine;
 
         public string Label { get; private set; }
 
@@ -100,7 +94,6 @@ namespace worldlib
             int count;
             int first = Patch.FindTable(lines, label, out count);
             rows = lines.GetRange(first, count).Select(line => new PatchTableRow(line)).ToList();
-            newLine = patch.RawString.Contains("\r\n") ? "\r\n" : "\n";
         }
 
         public int Count
@@ -169,18 +162,10 @@ namespace worldlib
             PatchTableRow last = rows.Last(row => row.Values.Count > 0);
             while (Count < count)
             {
-                //A row that ended the file gets a line break before the new one.
-                string ending = last.LineEnding;
-                if (ending == "")
-                {
-                    last.LineEnding = newLine;
-                    last.Changed = true;
-                }
                 PatchTableRow row = last.Clone();
                 row.Directive = new[] { "db", "dw", "dl" }[bytesPerEntry - 1];
                 row.Values.Clear();
                 row.PreCommentSpaceString = row.CommentString = "";
-                row.LineEnding = ending;
                 for (int total = Count; row.Values.Count < entriesPerRow && total + row.Values.Count < count; )
                     row.Values.Add("$" + fillValue.ToString("X" + bytesPerEntry * 2));
                 row.Changed = true;
@@ -205,7 +190,6 @@ namespace worldlib
         string original;
         string indent = "";
         string gap = " ";
-        string separator = ",";
         internal string Directive = "";
         internal string LineEnding = "";
         internal List<string> Values = new List<string>();
@@ -225,7 +209,6 @@ namespace worldlib
             Directive = match.Groups["directive"].Value;
             gap = match.Groups["gap"].Value;
             string values = match.Groups["values"].Value;
-            separator = values.Contains(", ") ? ", " : ",";
             Values = values.Split(',').Select(value => value.Trim()).ToList();
             PreCommentSpaceString = match.Groups["pre"].Value;
             CommentString = match.Groups["comment"].Value;
@@ -243,7 +226,7 @@ namespace worldlib
             {
                 if (!Changed)
                     return original;
-                return indent + Directive + gap + string.Join(separator, Values) + PreCommentSpaceString +
+                return indent + Directive + gap + string.Join(",", Values) + PreCommentSpaceString +
                     (CommentString.Length > 0 ? ";" + CommentString : "") + LineEnding;
             }
         }
@@ -286,20 +269,13 @@ namespace worldlib
         bool TryParse(out uint value)
         {
             value = 0;
-            try
-            {
-                if (Regex.IsMatch(Text, "^\\$[0-9A-Fa-f]+$"))
-                    value = Convert.ToUInt32(Text.Substring(1), 16);
-                else if (Regex.IsMatch(Text, "^%[01]+$"))
-                    value = Convert.ToUInt32(Text.Substring(1), 2);
-                else
-                    return Regex.IsMatch(Text, "^[0-9]+$") && uint.TryParse(Text, out value);
-                return true;
-            }
-            catch (OverflowException)
-            {
-                return false;
-            }
+            if (Regex.IsMatch(Text, "^\\$[0-9A-Fa-f]+$"))
+                value = Convert.ToUInt32(Text.Substring(1), 16);
+            else if (Regex.IsMatch(Text, "^%[01]+$"))
+                value = Convert.ToUInt32(Text.Substring(1), 2);
+            else
+                return Regex.IsMatch(Text, "^[0-9]+$") && uint.TryParse(Text, out value);
+            return true;
         }
     }
 }

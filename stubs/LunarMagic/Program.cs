@@ -95,9 +95,6 @@ static class LunarMagic
         rom[Pc(0x008229)] = 0xAC;
         //The original decompression routine, or a JSL to one of Lunar Magic's.
         rom[Pc(0x00B8E3)] = (byte)(originalCompression ? 0x8B : 0x22);
-        if (!originalCompression)
-            WriteLong(rom, 0x00B8E4, 0x148000);
-        rom[Pc(0x148000)] = 0x6B;
 
         //GFX00-31: 3bpp, but for the 2bpp layer 3 files GFX28-2B; each byte differs by file and place.
         int pc = Pc(0x088000);
@@ -123,7 +120,7 @@ static class LunarMagic
         {
             int header = 0x108000 + level * 8;
             WriteLong(rom, 0x05E000 + level * 3, header);
-            new byte[] { 0x00, 0x00, (byte)(level % 16), 0x00, 0x00, 0xFF }.CopyTo(rom, Pc(header));
+            rom[Pc(header) + 2] = (byte)(level % 16);
         }
 
         //No ExGFX yet, Lunar Magic's per-level ExGFX lists not in force, custom palettes for levels 105 and 106 only.
@@ -137,11 +134,11 @@ static class LunarMagic
             int level = 0x105 + k;
             int block = Snes(Pc(0x138000) + k * 0x202);
             WriteLong(rom, 0x0EF600 + level * 3, block);
-            for (int colour = 0; colour < 0x101; colour++)
+            for (int color = 0; color < 0x101; color++)
             {
-                int value = (colour * 0x2C5 + level * 0x1234) & 0x7FFF;
-                rom[Pc(block) + colour * 2] = (byte)value;
-                rom[Pc(block) + colour * 2 + 1] = (byte)(value >> 8);
+                int value = (color * 0x2C5 + level * 0x1234) & 0x7FFF;
+                rom[Pc(block) + color * 2] = (byte)value;
+                rom[Pc(block) + color * 2 + 1] = (byte)(value >> 8);
             }
         }
 
@@ -153,9 +150,7 @@ static class LunarMagic
     //files inserted before that are no longer in the folder, and its pointer set.
     static void InsertExGfx(string romPath)
     {
-        byte[] file = File.ReadAllBytes(romPath);
-        int headerSize = file.Length % 0x8000 == 0x200 ? 0x200 : 0;
-        byte[] rom = file.Skip(headerSize).ToArray();
+        byte[] rom = File.ReadAllBytes(romPath);
         string folder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(romPath)), "ExGraphics");
 
         int pc = 0x100000;
@@ -176,7 +171,7 @@ static class LunarMagic
             WriteLong(rom, PointerAddress(rom, number), Snes(pc));
             pc = Store(rom, pc, files[number]);
         }
-        File.WriteAllBytes(romPath, file.Take(headerSize).Concat(rom).ToArray());
+        File.WriteAllBytes(romPath, rom);
     }
 
     static int PointerAddress(byte[] rom, int number)

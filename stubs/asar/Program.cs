@@ -2,11 +2,10 @@
 // It is not asar: it assembles only what the Layer 3 Customizer patch files use - lorom, sa1rom, header,
 // org, labels, !defines, db/dw/dl, incsrc and ; comments - into the ROM for real, and for any other line
 // prints "file:line: error: ..." and exits with 1 without writing the ROM.
-//   asar [options] patch.asm rom.smc
+//   asar patch.asm rom.smc
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 
 static class Asar
@@ -32,20 +31,14 @@ static class Asar
 
     static int Main(string[] args)
     {
-        string[] files = args.Where(arg => !arg.StartsWith("-")).ToArray();
-        if (files.Length != 2)
-        {
-            Console.Error.WriteLine("usage: asar [options] patch.asm rom.smc");
-            return 1;
-        }
         try
         {
-            byte[] rom = File.ReadAllBytes(files[1]);
+            byte[] rom = File.ReadAllBytes(args[1]);
             List<SourceLine> lines = new List<SourceLine>();
-            Read(files[0], files[0], lines);
+            Read(args[0], args[0], lines);
             Assemble(lines, rom, false);
             Assemble(lines, rom, true);
-            File.WriteAllBytes(files[1], rom);
+            File.WriteAllBytes(args[1], rom);
             return 0;
         }
         catch (AsmException e)
@@ -81,7 +74,6 @@ static class Asar
     static void Assemble(List<SourceLine> lines, byte[] rom, bool write)
     {
         Dictionary<string, string> defines = new Dictionary<string, string>();
-        int headerSize = rom.Length % 0x8000 == 0x200 ? 0x200 : 0;
         bool sa1 = false;
         int pc = -1;
         foreach (SourceLine line in lines)
@@ -129,7 +121,7 @@ static class Asar
                     int value = Value(item.Trim(), line, write);
                     for (int i = 0; i < size && write; i++)
                     {
-                        int offset = headerSize + Map(pc + i, sa1);
+                        int offset = Map(pc + i, sa1);
                         if (offset >= rom.Length)
                             throw line.Error("address $" + (pc + i).ToString("X6") + " is outside the ROM");
                         rom[offset] = (byte)(value >> (i * 8));
@@ -152,15 +144,13 @@ static class Asar
         return new[] { 0, 1, 0, 0, 2, 3, 0, 0 }[bank >> 5] * 0x100000 + ((bank & 0x1F) << 15) + (snes & 0x7FFF);
     }
 
-    //$hex, %binary, decimal or a label; labels count as 0 until the first pass has found them.
+    //$hex, %binary or a label; labels count as 0 until the first pass has found them.
     static int Value(string text, SourceLine line, bool labelsKnown)
     {
         if (Regex.IsMatch(text, @"^\$[0-9A-Fa-f]{1,8}$"))
             return (int)Convert.ToUInt32(text.Substring(1), 16);
         if (Regex.IsMatch(text, "^%[01]{1,32}$"))
             return (int)Convert.ToUInt32(text.Substring(1), 2);
-        if (Regex.IsMatch(text, "^[0-9]{1,9}$"))
-            return int.Parse(text);
         if (!Regex.IsMatch(text, @"^[A-Za-z_]\w*$"))
             throw line.Error("can't parse '" + text + "'");
         if (labels.ContainsKey(text))

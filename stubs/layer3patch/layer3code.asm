@@ -1,4 +1,4 @@
-; STAND-IN for zenraren's Layer 3 Customizer, layer3code.asm: the code, here a hook and behaviour routines that only return (RTL). It is not the patch, whose text is not public here:
+; STAND-IN for zenraren's Layer 3 Customizer, layer3code.asm: the code, here a hook and behavior routines that only return (RTL). It is not the patch, whose text is not public here:
 ; it holds the tables and defines that Layer 3 Background Editor reads and writes, in their formats,
 ; and only the asar syntax that the asar stand-in (stubs/asar) assembles.
 

@@ -327,7 +327,7 @@ Layer3ExGFX4:		; layer 3 graphics file 4 of each level
 	dw $002B,$002B,$002B,$002B,$002B,$002B,$002B,$002B	;Levels 1E8-1EF
 	dw $002B,$002B,$002B,$002B,$002B,$002B,$002B,$002B	;Levels 1F0-1F7
 	dw $002B,$002B,$002B,$002B,$002B,$002B,$002B,$002B	;Levels 1F8-1FF
-Layer3Behaviors:		; behaviour of each level's background
+Layer3Behaviors:		; behavior of each level's background
 	db $00,$00,$00,$00,$00,$00,$00,$00	;Levels 000-007
 	db $00,$00,$00,$00,$00,$00,$00,$00	;Levels 008-00F
 	db $00,$00,$00,$00,$00,$00,$00,$00	;Levels 010-017
