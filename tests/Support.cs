@@ -193,13 +193,16 @@ namespace Tests
             };
         }
 
-        //Types a path into a file dialog and opens it.
+        //Types a path into a file dialog and opens it: its folder first, as the folder the dialog starts in may be gone.
         public static Action<Form> OpenFile(string path)
         {
             return form =>
             {
-                form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-                Press("Open")(form);
+                foreach (string text in new[] { Path.GetDirectoryName(path), path })
+                {
+                    form.Controls.OfType<ComboBox>().First(box => box.DropDownStyle != ComboBoxStyle.DropDownList).Text = text;
+                    Press("Open")(form);
+                }
             };
         }
     }
