@@ -66,6 +66,14 @@ namespace Tests
             using (new Answers(Answers.Dialog<OptionsForm>(options =>
                 Assert.False(Stand.Find<GroupBox>(options, "spriteStatusBarGroupBox").Enabled), "Cancel")))
                 Stand.Menu(form, "optionsToolStripMenuItem");
+
+            //Without layer3data.asm there is no behavior to choose: Options says so and opens nothing.
+            File.Delete(Path.Combine(dir, "layer3data.asm"));
+            using (Answers answers = new Answers(Answers.Press("OK")))
+            {
+                Stand.Menu(form, "optionsToolStripMenuItem");
+                Assert.StartsWith("Could not open layer3data.asm for reading", answers.Messages.Single());
+            }
             form.Dispose();
         }
 

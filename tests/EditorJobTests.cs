@@ -74,6 +74,14 @@ namespace Tests
                 File.Copy(file, Path.Combine(Stand.Dir(noPatch), "patch", Path.GetFileName(file)));
             Stand.Start(noPatch, 0x105, Answers.Press("Yes")).Dispose();
 
+            using (Answers answers = new Answers(Answers.Press("OK")))
+            {
+                Form1 form = Stand.Start(Stand.NewRom("--sa1"), 0x105);
+                Application.DoEvents();
+                Assert.Contains("This ROM uses the SA-1, but this version of the Layer 3 Customizer patch does not", answers.Messages.Single());
+                Assert.False(form.Visible);
+            }
+
             string notARom = Path.Combine(Stand.Dir(rom), "notes.txt");
             File.WriteAllText(notARom, "text");
             using (Answers answers = new Answers(Answers.Press("OK")))

@@ -97,6 +97,14 @@ namespace Tests
             Assert.Equal(0x5000, reopened.GetTable("L3ImageVRAMStart").GetIntegerAt(8));
             Assert.Equal(18, reopened.GetTable("L3TilemapGFXFiles").Count);
             Assert.Equal(127, reopened.GetTable("L3TilemapGFXFiles").GetIntegerAt(17));
+
+            //A table on the file's last line, with no line break after it.
+            File.WriteAllText(path, "Last:\r\n\tdw $0001\r\n\tdw $0002");
+            patch = new Patch(path);
+            PatchTable last = patch.GetTable("Last");
+            last.Resize(4, 0x7F, 2, 2);
+            patch.ReplaceTable(last);
+            Assert.Equal("Last:\r\n\tdw $0001\r\n\tdw $0002\r\n\tdw $007F,$007F\r\n", patch.RawString);
         }
     }
 }

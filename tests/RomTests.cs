@@ -24,6 +24,10 @@ namespace Tests
             Assert.True(rom.GetLevel(0x105).UsesCustomPalette());
             Assert.False(rom.GetLevel(0).UsesCustomPalette());
             Palette palette = rom.GetLevel(0x105).GetPalette();
+            //A level without a custom palette has no block to write into.
+            byte[] before = (byte[])rom.data.Clone();
+            rom.GetLevel(0).SetPalette(palette);
+            Assert.Equal(before, rom.data);
             for (int row = 0; row < 8; row++)
                 for (int color = 0; color < 4; color++)
                     Assert.Equal(StandInColor(0x105, row * 4 + color).ToArgb(), palette.GetColorBy2Bpp(color, row).ToArgb());

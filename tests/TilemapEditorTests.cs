@@ -119,6 +119,14 @@ namespace Tests
             Assert.Equal(7, At(editor, 3, 1));
             editor.Undo();
             Assert.Equal(new[] { 5, 6, 7 }, new[] { At(editor, 1, 1), At(editor, 2, 1), At(editor, 3, 1) });
+
+            //Undo after the tilemap shrinks keeps the new size.
+            Stand.Drag(editor, 0, 0, 0, 0);
+            editor.DeleteTiles();
+            editor.ResizeTilemap(2, 2);
+            editor.Undo();
+            Assert.Equal(new[] { 2, 2, 0 }, new[] { editor.TileCountX, editor.TileCountY, At(editor, 0, 0) });
+            editor.SetTileAt(1, 1, editor.DefaultTile);
         }
 
         [Fact]

@@ -80,7 +80,10 @@ namespace Layer3BackgroundEditor
 			{
 				int file = this.fileIndices[i];
 				bool selected = this.mode == Mode.Manage ? i == this.selectedSlot : this.swapSelection.Contains(i);
+				Image old = this.slotButtons[i].Image;
 				this.slotButtons[i].Image = DrawGraphics(this.fileList.GetBitmapAt(file) ?? this.chrData[i]);
+				if (old != null)
+					old.Dispose();
 				this.slotButtons[i].Text = "Slot " + (i + 1) + ": " + (file == -1 ? "in no file yet" : file == 0x7F ? "empty" : "file " + file.ToString("X3"));
 				this.slotButtons[i].BackColor = file == -1 ? Color.Red : selected ? Color.LightSkyBlue : SystemColors.Control;
 			}

@@ -92,7 +92,7 @@ namespace Layer3BackgroundEditor
             int i2 = BitConverter.ToInt32(b, i + 8);
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0);
             dt = dt.AddSeconds((double)i2);
-            dt = dt.AddHours((double)(TimeZone.CurrentTimeZone.GetUtcOffset(dt).Hours));
+            dt = dt.Add(TimeZone.CurrentTimeZone.GetUtcOffset(dt));
             return dt;
         }
     } //class: Program

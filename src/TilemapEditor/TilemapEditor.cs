@@ -61,7 +61,14 @@ namespace TilemapEditor
         public int TilePixelSize
         {
             get { return tilePixelSize; }
-            set { tilePixelSize = value; canvas = null; Invalidate(); }
+            set
+            {
+                tilePixelSize = value;
+                if (canvas != null)
+                    canvas.Dispose();
+                canvas = null;
+                Invalidate();
+            }
         }
 
         public double Magnification
@@ -116,6 +123,8 @@ namespace TilemapEditor
         {
             tilemap.Resize(width, height);
             dirty = new bool[width, height];
+            if (canvas != null)
+                canvas.Dispose();
             canvas = null;
             ClearSelection();
             Invalidate();
@@ -273,6 +282,7 @@ namespace TilemapEditor
 
         public void Undo()
         {
+            undoStack.Peek().Resize(TileCountX, TileCountY);
             tilemap = undoStack.Pop();
             ClearSelection();
             MarkDirty(TilemapBounds());

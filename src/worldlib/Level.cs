@@ -33,10 +33,11 @@ namespace worldlib
             return new Palette(cgram);
         }
 
-        //Writes the colors into the level's custom palette block, after its back area color.
+        //Writes the colors into the level's custom palette block, after its back area color; a level without one is left as it is.
         public void SetPalette(Palette palette)
         {
-            palette.ToArray().CopyTo(rom.data, rom.SnesToPc(CustomPaletteAddress) + 2);
+            if (UsesCustomPalette())
+                palette.ToArray().CopyTo(rom.data, rom.SnesToPc(CustomPaletteAddress) + 2);
         }
 
         //SP1-SP4: the sprite GFX set of the level header, unless Lunar Magic's ExGFX list for the level says otherwise.

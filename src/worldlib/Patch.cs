@@ -162,6 +162,12 @@ namespace worldlib
             PatchTableRow last = rows.Last(row => row.Values.Count > 0);
             while (Count < count)
             {
+                //The file's last line has no line break: the new rows start on lines of their own.
+                if (last.LineEnding.Length == 0)
+                {
+                    last.LineEnding = rows.Select(other => other.LineEnding).FirstOrDefault(ending => ending.Length > 0) ?? Environment.NewLine;
+                    last.Changed = true;
+                }
                 PatchTableRow row = last.Clone();
                 row.Directive = new[] { "db", "dw", "dl" }[bytesPerEntry - 1];
                 row.Values.Clear();

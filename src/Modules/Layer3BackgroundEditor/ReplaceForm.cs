@@ -118,8 +118,9 @@ namespace Layer3BackgroundEditor
 		private void fromTilemapSelector_TilesSelecting(object sender, TilemapEditor.TilesSelectingEventArgs e)
 		{
 			this.fromRangeLabel.Text = "Range: " + e.Bounds.Width + " x " + e.Bounds.Height;
+			Rectangle to = this.toTilemapSelector.GetSelectedTilesBoundary();
 			
-			if (this.toRangeLabel.Text != this.fromRangeLabel.Text)
+			if (this.toRangeLabel.Text != this.fromRangeLabel.Text && to.Width != 1 && to.Height != 1 && to.Height != 0 && to.Width != 0)
 			{
 				this.toRangeLabel.ForeColor = Color.Red;
 			}

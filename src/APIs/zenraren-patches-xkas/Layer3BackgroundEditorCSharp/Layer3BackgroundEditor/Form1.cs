@@ -146,6 +146,8 @@ namespace Layer3BackgroundEditor
                     "This is a mismatch that could corrupt your ROM, so this program cannot continue! Please find a version of " +
                     "the patch that supports SA-1.");
                 noPatchSpriteStatusBar = true;
+                this.Shown += CloseOnStart;
+                return;
             }
 
             if(rom.CompressionType == Rom.CompressionOption.v0similar)
@@ -452,17 +454,30 @@ namespace Layer3BackgroundEditor
             CopyRegionIntoImage(gfx2, new Rectangle(new Point(0, 0), gfx2.Size), ref b, new Rectangle(new Point(0, 64), gfx2.Size));
             CopyRegionIntoImage(gfx3, new Rectangle(new Point(0, 0), gfx3.Size), ref b, new Rectangle(new Point(0, 128), gfx3.Size));
             CopyRegionIntoImage(gfx4, new Rectangle(new Point(0, 0), gfx4.Size), ref b, new Rectangle(new Point(0, 192), gfx4.Size));
+            gfx1.Dispose();
+            gfx2.Dispose();
+            gfx3.Dispose();
+            gfx4.Dispose();
 
             int? logicIndex;
             string[] logicDescriptions;
             getBackgroundLogics(out logicIndex, out logicDescriptions);
+            if (logicIndex == null)
+            {
+                b.Dispose();
+                return;
+            }
 
             OptionsForm opt = new OptionsForm(true, spriteStatusBarEnabled, spriteStatusBarAvailable, backgroundEditor.BackgroundColorTop, backgroundEditor.BackgroundColorBottom,
                 spriteStatusBarTileValue, spriteStatusBarPaletteIndex, b, logicIndex.Value, logicDescriptions, getLayer3PatchPath());
             opt.ShowDialog();
 
             if (opt.DialogResult == DialogResult.Cancel)
+            {
+                opt.Dispose();
+                b.Dispose();
                 return;
+            }
 
             changesMade = true;
             backgroundEditor.BackgroundColorTop = tileSelector.BackgroundColorTop =
@@ -481,6 +496,7 @@ namespace Layer3BackgroundEditor
 
 
             opt.Dispose();
+            b.Dispose();
             backgroundEditor.Refresh();
             tileSelector.Refresh();
             saveSpriteStatusBarPatch();
@@ -557,10 +573,10 @@ namespace Layer3BackgroundEditor
                             if(MessageBox.Show("The ROM has been changed in Lunar Magic, so this window must now close.  Save the current background to the old ROM?", "Layer 3 Background Editor", MessageBoxButtons.YesNo)==DialogResult.Yes)
                             {
                                 saveBackgroundToLevel();
-                                Close();
-                                return;
                             }
                         }
+                        Close();
+                        return;
                     }
                 }
             }
@@ -788,16 +804,16 @@ namespace Layer3BackgroundEditor
 
             int boxHeight = ((PictureBox)sender).Height;
             for (int i = 0; i < 4; i++)
-                e.Graphics.FillRectangle(new SolidBrush(palette.GetColorBy2Bpp(i, paletteIndex)),
-                    new Rectangle(i * boxHeight, 0, boxHeight, boxHeight));
+                using (SolidBrush brush = new SolidBrush(palette.GetColorBy2Bpp(i, paletteIndex)))
+                    e.Graphics.FillRectangle(brush, new Rectangle(i * boxHeight, 0, boxHeight, boxHeight));
 
             if (paletteIndex != currentlySelectedPalette)
-                e.Graphics.DrawRectangle(new Pen(SystemColors.WindowFrame), 0, 0,
+                e.Graphics.DrawRectangle(SystemPens.WindowFrame, 0, 0,
                     boxHeight * 4 - 1, boxHeight - 1);
             else
             {
-                e.Graphics.DrawRectangle(new Pen(Color.Red, 1), 0, 0, boxHeight * 4 - 1, boxHeight - 1);
-                e.Graphics.DrawRectangle(new Pen(Color.OrangeRed, 1), 1, 1, boxHeight * 4 - 3, boxHeight - 3);
+                e.Graphics.DrawRectangle(Pens.Red, 0, 0, boxHeight * 4 - 1, boxHeight - 1);
+                e.Graphics.DrawRectangle(Pens.OrangeRed, 1, 1, boxHeight * 4 - 3, boxHeight - 3);
             }
         }
 
@@ -2115,7 +2131,11 @@ namespace Layer3BackgroundEditor
             PaletteEditor pe = new PaletteEditor(rom.GetLevel(level).GetPalette(), this.palette, usedPaletteSlots);
             pe.ShowDialog();
             if (pe.DialogResult == DialogResult.Cancel)
+            {
+                rom.Dispose();
+                pe.Dispose();
                 return;
+            }
             rom.GetLevel(level).SetPalette(pe.levelPalette);
             try
             {
