@@ -282,10 +282,7 @@ namespace TilemapEditor
 
         public void Undo()
         {
-            undoStack.Peek().Resize(TileCountX, TileCountY);
-            tilemap = undoStack.Pop();
-            ClearSelection();
-            MarkDirty(TilemapBounds());
+            SetTilemap(undoStack.Pop());
             OnSelectionChanged();
         }
 
