@@ -172,7 +172,7 @@ namespace Layer3BackgroundEditor
             this.toolStripMenuItem3.Name = "toolStripMenuItem3";
             this.toolStripMenuItem3.Size = new System.Drawing.Size(222, 22);
             this.toolStripMenuItem3.Text = "Import Manual";
-            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click_1);
+            this.toolStripMenuItem3.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
             // 
             // toolStripSeparator
             // 
@@ -335,7 +335,7 @@ namespace Layer3BackgroundEditor
             this.manageGraphicsFilesToolStripMenuItem.Name = "manageGraphicsFilesToolStripMenuItem";
             this.manageGraphicsFilesToolStripMenuItem.Size = new System.Drawing.Size(251, 22);
             this.manageGraphicsFilesToolStripMenuItem.Text = "Manage Graphics Files";
-            this.manageGraphicsFilesToolStripMenuItem.Click += new System.EventHandler(this.button2_Click);
+            this.manageGraphicsFilesToolStripMenuItem.Click += new System.EventHandler(this.manageGraphicsFilesToolStripMenuItem_Click);
             // 
             // swapGraphicsFilesToolStripMenuItem
             // 
@@ -361,7 +361,7 @@ namespace Layer3BackgroundEditor
             this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
             this.optionsToolStripMenuItem.Size = new System.Drawing.Size(251, 22);
             this.optionsToolStripMenuItem.Text = "Options";
-            this.optionsToolStripMenuItem.Click += new System.EventHandler(this.toolStripMenuItem3_Click);
+            this.optionsToolStripMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -416,10 +416,10 @@ namespace Layer3BackgroundEditor
             this.backgroundEditor.TileCountX = 64;
             this.backgroundEditor.TileCountY = 64;
             this.backgroundEditor.TilePixelSize = 8;
-            this.backgroundEditor.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.tilemapEditor1_TilePropertyUpdate);
-            this.backgroundEditor.TileHover += new TilemapEditor.TileHoverEventHandler(this.tilemapEditor1_TileHover);
-            this.backgroundEditor.TilesSelected += new TilemapEditor.TilesSelectedEventHandler(this.tilemapEditor1_TilesSelected);
-            this.backgroundEditor.TilesFloatPaste += new TilemapEditor.TileFloatPasteEventHandler(this.tilemapEditor1_TilesFloatPaste);
+            this.backgroundEditor.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.backgroundEditor_TilePropertyUpdate);
+            this.backgroundEditor.TileHover += new TilemapEditor.TileHoverEventHandler(this.backgroundEditor_TileHover);
+            this.backgroundEditor.TilesSelected += new TilemapEditor.TilesSelectedEventHandler(this.backgroundEditor_TilesSelected);
+            this.backgroundEditor.TilesFloatPaste += new TilemapEditor.TileFloatPasteEventHandler(this.backgroundEditor_TilesFloatPaste);
             this.backgroundEditor.UndoableActionOccurred += new System.EventHandler(this.backgroundEditor_UndoableActionOccurred);
             this.backgroundEditor.SelectedTilesContextMenuShow += new System.EventHandler(this.backgroundEditor_SelectedTilesContextMenuShow);
             // 
@@ -476,8 +476,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox7.Size = new System.Drawing.Size(124, 31);
             this.paletteBox7.TabIndex = 7;
             this.paletteBox7.TabStop = false;
-            this.paletteBox7.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox7.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox7.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox7.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox6
             // 
@@ -486,8 +486,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox6.Size = new System.Drawing.Size(124, 31);
             this.paletteBox6.TabIndex = 6;
             this.paletteBox6.TabStop = false;
-            this.paletteBox6.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox6.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox6.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox6.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox5
             // 
@@ -496,8 +496,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox5.Size = new System.Drawing.Size(124, 31);
             this.paletteBox5.TabIndex = 5;
             this.paletteBox5.TabStop = false;
-            this.paletteBox5.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox5.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox5.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox5.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox4
             // 
@@ -506,8 +506,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox4.Size = new System.Drawing.Size(124, 31);
             this.paletteBox4.TabIndex = 4;
             this.paletteBox4.TabStop = false;
-            this.paletteBox4.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox4.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox4.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox4.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox3
             // 
@@ -516,8 +516,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox3.Size = new System.Drawing.Size(124, 31);
             this.paletteBox3.TabIndex = 3;
             this.paletteBox3.TabStop = false;
-            this.paletteBox3.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox3.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox3.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox3.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox2
             // 
@@ -526,8 +526,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox2.Size = new System.Drawing.Size(124, 31);
             this.paletteBox2.TabIndex = 2;
             this.paletteBox2.TabStop = false;
-            this.paletteBox2.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox2.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox2.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox2.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox1
             // 
@@ -536,8 +536,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox1.Size = new System.Drawing.Size(124, 31);
             this.paletteBox1.TabIndex = 1;
             this.paletteBox1.TabStop = false;
-            this.paletteBox1.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox1.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteBox0
             // 
@@ -546,8 +546,8 @@ namespace Layer3BackgroundEditor
             this.paletteBox0.Size = new System.Drawing.Size(124, 31);
             this.paletteBox0.TabIndex = 0;
             this.paletteBox0.TabStop = false;
-            this.paletteBox0.Click += new System.EventHandler(this.paletteBox7_Click);
-            this.paletteBox0.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox1_Paint);
+            this.paletteBox0.Click += new System.EventHandler(this.paletteBox_Click);
+            this.paletteBox0.Paint += new System.Windows.Forms.PaintEventHandler(this.paletteBox_Paint);
             // 
             // paletteComboBox
             // 
@@ -618,7 +618,7 @@ namespace Layer3BackgroundEditor
             this.tileSelector.TileCountX = 32;
             this.tileSelector.TileCountY = 32;
             this.tileSelector.TilePixelSize = 8;
-            this.tileSelector.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.tilemapEditor2_TilePropertyUpdate);
+            this.tileSelector.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.tileSelector_TilePropertyUpdate);
             this.tileSelector.TilesFloatPaste += new TilemapEditor.TileFloatPasteEventHandler(this.tileSelector_TilesFloatPaste);
             this.tileSelector.SelectionChanged += new System.EventHandler(this.tileSelector_SelectionChanged);
             // 
@@ -791,56 +791,56 @@ namespace Layer3BackgroundEditor
             this.palette0ToolStripMenuItem.Name = "palette0ToolStripMenuItem";
             this.palette0ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette0ToolStripMenuItem.Text = "Palette 0";
-            this.palette0ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette0ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette1ToolStripMenuItem
             // 
             this.palette1ToolStripMenuItem.Name = "palette1ToolStripMenuItem";
             this.palette1ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette1ToolStripMenuItem.Text = "Palette 1";
-            this.palette1ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette1ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette2ToolStripMenuItem
             // 
             this.palette2ToolStripMenuItem.Name = "palette2ToolStripMenuItem";
             this.palette2ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette2ToolStripMenuItem.Text = "Palette 2";
-            this.palette2ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette2ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette3ToolStripMenuItem
             // 
             this.palette3ToolStripMenuItem.Name = "palette3ToolStripMenuItem";
             this.palette3ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette3ToolStripMenuItem.Text = "Palette 3";
-            this.palette3ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette3ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette4ToolStripMenuItem
             // 
             this.palette4ToolStripMenuItem.Name = "palette4ToolStripMenuItem";
             this.palette4ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette4ToolStripMenuItem.Text = "Palette 4";
-            this.palette4ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette4ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette5ToolStripMenuItem
             // 
             this.palette5ToolStripMenuItem.Name = "palette5ToolStripMenuItem";
             this.palette5ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette5ToolStripMenuItem.Text = "Palette 5";
-            this.palette5ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette5ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette6ToolStripMenuItem
             // 
             this.palette6ToolStripMenuItem.Name = "palette6ToolStripMenuItem";
             this.palette6ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette6ToolStripMenuItem.Text = "Palette 6";
-            this.palette6ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette6ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // palette7ToolStripMenuItem
             // 
             this.palette7ToolStripMenuItem.Name = "palette7ToolStripMenuItem";
             this.palette7ToolStripMenuItem.Size = new System.Drawing.Size(126, 22);
             this.palette7ToolStripMenuItem.Text = "Palette 7";
-            this.palette7ToolStripMenuItem.Click += new System.EventHandler(this.palette0ToolStripMenuItem_Click);
+            this.palette7ToolStripMenuItem.Click += new System.EventHandler(this.paletteToolStripMenuItem_Click);
             // 
             // timer2
             // 

@@ -427,7 +427,7 @@ namespace Layer3BackgroundEditor
             }
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Rom rom = new Rom();
             try
@@ -606,7 +606,7 @@ namespace Layer3BackgroundEditor
         Random spritePaletteRandomNumberGenerator = new Random();
         Random randomGraphicsFileRandom = new Random();
 
-        private void toolStripMenuItem3_Click_1(object sender, EventArgs e)
+        private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
             ImportManualForm imf = new ImportManualForm();
 
@@ -794,7 +794,7 @@ namespace Layer3BackgroundEditor
 
         }
 
-        private void paletteBox1_Paint(object sender, PaintEventArgs e)
+        private void paletteBox_Paint(object sender, PaintEventArgs e)
         {
             if (palette == null)
                 return;
@@ -817,7 +817,7 @@ namespace Layer3BackgroundEditor
             }
         }
 
-        private void paletteBox7_Click(object sender, EventArgs e)
+        private void paletteBox_Click(object sender, EventArgs e)
         {
             string name = ((PictureBox)sender).Name;
             int paletteIndex = Convert.ToInt32(name[name.Length - 1].ToString());
@@ -846,7 +846,7 @@ namespace Layer3BackgroundEditor
             
         }
         
-        private void tilemapEditor1_TilesFloatPaste(object sender, TileFloatPasteEventArgs e)
+        private void backgroundEditor_TilesFloatPaste(object sender, TileFloatPasteEventArgs e)
         {
             if (tileSelector.TilesAreSelected)
             {
@@ -856,7 +856,7 @@ namespace Layer3BackgroundEditor
             }
         }
 
-        private void tilemapEditor1_TilesSelected(object sender, TilesSelectedEventArgs e)
+        private void backgroundEditor_TilesSelected(object sender, TilesSelectedEventArgs e)
         {
             tileSelector.DeselectTiles();
         }
@@ -873,7 +873,7 @@ namespace Layer3BackgroundEditor
             tileSelector.Refresh();
         }
 
-        private void tilemapEditor1_TileHover(object sender, TileHoverEventArgs e)
+        private void backgroundEditor_TileHover(object sender, TileHoverEventArgs e)
         {
             //Much of this code is copied from the tile selector, but the actual data is taken from the main editor window:
             if (e.Tile == null)
@@ -913,7 +913,7 @@ namespace Layer3BackgroundEditor
             }
         }
 
-        private void tilemapEditor2_TilePropertyUpdate(object sender, TileEventArgs e)
+        private void tileSelector_TilePropertyUpdate(object sender, TileEventArgs e)
         {
             if (e.Tile == null)
                 return;
@@ -1242,7 +1242,7 @@ namespace Layer3BackgroundEditor
             UpdateIndexedGraphics
         }
 
-        private void tilemapEditor1_TilePropertyUpdate(object sender, TileEventArgs e)
+        private void backgroundEditor_TilePropertyUpdate(object sender, TileEventArgs e)
         {
             SetChangesMade();
             if (e.Tile == null)
@@ -1955,7 +1955,7 @@ namespace Layer3BackgroundEditor
             this.tileSelector.SetToFullRefresh();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void manageGraphicsFilesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Graphics manager:
             Rom rom = new Rom(romPath);
@@ -2160,7 +2160,7 @@ namespace Layer3BackgroundEditor
             }
         }
 
-        private void palette0ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void paletteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             String name = ((ToolStripMenuItem)sender).Name;
             const string paletteStr = "palette";

@@ -141,7 +141,7 @@ namespace Layer3BackgroundEditor
 			this.fromTilemapSelector.TileCountX = 16;
 			this.fromTilemapSelector.TileCountY = 64;
 			this.fromTilemapSelector.TilePixelSize = 8;
-			this.fromTilemapSelector.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.tilemapEditor1_TilePropertyUpdate);
+			this.fromTilemapSelector.TilePropertyUpdate += new TilemapEditor.TileEventHandler(this.fromTilemapSelector_TilePropertyUpdate);
 			this.fromTilemapSelector.TilesSelecting += new TilemapEditor.TilesSelectingEventHandler(this.fromTilemapSelector_TilesSelecting);
 			// 
 			// groupBox6

@@ -95,7 +95,7 @@ namespace Layer3BackgroundEditor
 			this.toTilemapSelector.Refresh();
 		}
 
-		private void tilemapEditor1_TilePropertyUpdate(object sender, TilemapEditor.TileEventArgs e)
+		private void fromTilemapSelector_TilePropertyUpdate(object sender, TilemapEditor.TileEventArgs e)
 		{
 			if (e.Tile == null)
 				return;
