@@ -57,14 +57,14 @@ namespace Layer3BackgroundEditor
 
         string getLayer3PatchPath()
         {
-            string layer3DataPath;
+            string layer3PatchDirectory;
             if (Path.IsPathRooted(layer3PatchPath))
-                layer3DataPath = layer3PatchPath.Replace('/', Path.DirectorySeparatorChar);
+                layer3PatchDirectory = layer3PatchPath.Replace('/', Path.DirectorySeparatorChar);
             else
-                layer3DataPath = Path.Combine(romDirectory, layer3PatchPath).Replace('/', Path.DirectorySeparatorChar);
-            if (!layer3DataPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                layer3DataPath += Path.DirectorySeparatorChar;
-            return layer3DataPath;
+                layer3PatchDirectory = Path.Combine(romDirectory, layer3PatchPath).Replace('/', Path.DirectorySeparatorChar);
+            if (!layer3PatchDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                layer3PatchDirectory += Path.DirectorySeparatorChar;
+            return layer3PatchDirectory;
         }
 
         bool canFindLayer3Patch()
@@ -213,8 +213,8 @@ namespace Layer3BackgroundEditor
             spriteStatusBarEnabled = false;
             spriteStatusBarAvailable = false;
 
-            string patchPath2 = Path.Combine(getLayer3PatchPath(), "ssb.asm");
-            if (!File.Exists(patchPath2))
+            string ssbPath = Path.Combine(getLayer3PatchPath(), "ssb.asm");
+            if (!File.Exists(ssbPath))
             {
                 spriteStatusBarPaletteIndex = -1;
                 spriteStatusBarTileValue = -1;
@@ -222,7 +222,7 @@ namespace Layer3BackgroundEditor
             }
             noPatchSpriteStatusBar = false;
             Patch patch = new Patch();
-            patch.Open(patchPath2);
+            patch.Open(ssbPath);
 
             Rom rom = new Rom();
             try
@@ -359,9 +359,9 @@ namespace Layer3BackgroundEditor
 
             //In order to give this program to others, this path must work relative to the SMC
             //that's being opened, but also the EXE in the public release:
-            string ssbPath2 = Path.Combine(getLayer3PatchPath(), "ssb.asm"); //for distribution
+            string ssbPath = Path.Combine(getLayer3PatchPath(), "ssb.asm"); //for distribution
 
-            if (!File.Exists(ssbPath2))
+            if (!File.Exists(ssbPath))
             {
                 spriteStatusBarPaletteIndex = -1;
                 spriteStatusBarTileValue = -1;
@@ -369,7 +369,7 @@ namespace Layer3BackgroundEditor
                 return;
             }
             Patch ssbPatch = new Patch();
-            ssbPatch.Open(ssbPath2);
+            ssbPatch.Open(ssbPath);
 
             PatchTable enabledTable = new PatchTable(ssbPatch, "LevelEnabled");
             PatchTable gfxTable = new PatchTable(ssbPatch, "LevelGFXLoc");
@@ -539,15 +539,15 @@ namespace Layer3BackgroundEditor
             if (m.Msg == 0xBECA)
             {
                 //A message to update the window from Lunar Magic was sent.
-                uint wParam = (uint)(int)m.LParam;
-                uint messageType = wParam >> 16;
+                uint lParam = (uint)(int)m.LParam;
+                uint messageType = lParam >> 16;
                 if (messageType == 0x6942)
                 {
-                    uint floatValue = (wParam & 0x3F);
-                    uint sa1StatusValue = (wParam >> 6) & 0x3FF;
-                    if (floatValue == 1)
+                    uint changeType = (lParam & 0x3F);
+                    uint newLevel = (lParam >> 6) & 0x3FF;
+                    if (changeType == 1)
                     {
-                        if(level!=sa1StatusValue && changesMade)
+                        if(level!=newLevel && changesMade)
                         {
                             if(MessageBox.Show("The level has been changed in Lunar Magic.  Save this background to the old level (0x"+
                                 level.ToString("X3")+")?", "Layer 3 Background Editor", MessageBoxButtons.YesNo)==DialogResult.Yes)
@@ -556,7 +556,7 @@ namespace Layer3BackgroundEditor
                             }
                         }
                         Rom rom = new Rom(romPath);
-                        this.level = (int)sa1StatusValue;
+                        this.level = (int)newLevel;
                         this.palette = rom.GetLevel(this.level).GetPalette();
                         this.loadBackgroundFromROM(rom, this.level);
                         if (emergencyClose)
@@ -565,7 +565,7 @@ namespace Layer3BackgroundEditor
                             return;
                         }
                     }
-                    if (floatValue == 0)
+                    if (changeType == 0)
                     {
                         //Save the background to the ROM before closing:
                         if(changesMade)
@@ -769,15 +769,15 @@ namespace Layer3BackgroundEditor
             byte[] gfxFile1 = fileList.GetBitmapAt(gfxSlot1);
             byte[] gfxFile2 = fileList.GetBitmapAt(gfxSlot2);
             byte[] gfxFile3 = fileList.GetBitmapAt(gfxSlot3);
-            byte[] tilemapTopRealTmp = fileList.GetBitmapAt(mapSlot1);
-            byte[] tilemapBottomRealTmp = fileList.GetBitmapAt(mapSlot2);
+            byte[] tilemapTop = fileList.GetBitmapAt(mapSlot1);
+            byte[] tilemapBottom = fileList.GetBitmapAt(mapSlot2);
 
-            if (tilemapTopRealTmp == null)
-                tilemapTopRealTmp = generateEmptyTilemapGraphicsFile();
-            if (tilemapBottomRealTmp == null)
-                tilemapBottomRealTmp = generateEmptyTilemapGraphicsFile();
+            if (tilemapTop == null)
+                tilemapTop = generateEmptyTilemapGraphicsFile();
+            if (tilemapBottom == null)
+                tilemapBottom = generateEmptyTilemapGraphicsFile();
 
-            loadBackgroundFromExGFXFiles(gfxFile0,gfxFile1,gfxFile2,gfxFile3,tilemapTopRealTmp,tilemapBottomRealTmp);
+            loadBackgroundFromExGFXFiles(gfxFile0,gfxFile1,gfxFile2,gfxFile3,tilemapTop,tilemapBottom);
 
             RefreshTileSelectorTiles();
         }
@@ -944,15 +944,15 @@ namespace Layer3BackgroundEditor
 
         Tilemap createTilemapFromBytes(byte[] data, int totalSourceTileCount, bool largeTiles, bool isWide, bool isTall)
         {
-            Tilemap tmp = new Tilemap();
-            tmp.Resize(64, 64);
+            Tilemap tilemap = new Tilemap();
+            tilemap.Resize(64, 64);
 
             int currentXinMap = 0;
             int currentYinMap = 0;
             int quadrantOffsetX = 0;
             int quadrantOffsetY = 0;
-            const int tmpX = 64;
-            const int tmpY = 64;
+            const int tilemapWidth = 64;
+            const int tilemapHeight = 64;
 
             for (int i = 0; i < totalSourceTileCount; i++)
             {
@@ -975,50 +975,50 @@ namespace Layer3BackgroundEditor
                     //Great, we can use regular 8x8 tiles.
                     Tile t = new Tile(allIndexedGraphics, palette,
                     tileIndex, xFlip, yFlip, paletteIndex, priority);
-                    tmp.SetAt(x, y, t);
+                    tilemap.SetAt(x, y, t);
                 }
                 else
                 {
                     //Load large tiles:
-                    Tile tilemap1 = new Tile(allIndexedGraphics, palette,
+                    Tile topLeftTile = new Tile(allIndexedGraphics, palette,
                         tileIndex, xFlip, yFlip, paletteIndex, priority);
-                    Tile tilemap2 = new Tile(allIndexedGraphics, palette,
+                    Tile topRightTile = new Tile(allIndexedGraphics, palette,
                         tileIndex + 1, xFlip, yFlip, paletteIndex, priority);
-                    Tile tilemap3 = new Tile(allIndexedGraphics, palette,
+                    Tile bottomLeftTile = new Tile(allIndexedGraphics, palette,
                         tileIndex + 0x10, xFlip, yFlip, paletteIndex, priority);
-                    Tile tilemap4 = new Tile(allIndexedGraphics, palette,
+                    Tile bottomRightTile = new Tile(allIndexedGraphics, palette,
                         tileIndex + 0x11, xFlip, yFlip, paletteIndex, priority);
 
-                    //Wrapped: & (tmpX*2-1)==tmpX*2-1 && &(tmpY*2-1)==tmpY*2-1
+                    //Wrapped: & (tilemapWidth*2-1)==tilemapWidth*2-1 && &(tilemapHeight*2-1)==tilemapHeight*2-1
                     if(!xFlip && !yFlip)
                     {
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap1);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap2);
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap3);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap4);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), topLeftTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), topRightTile);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), bottomLeftTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), bottomRightTile);
                     }
                     else if (xFlip && !yFlip)
                     {
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap2);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap1);
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap4);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap3);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), topRightTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), topLeftTile);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), bottomRightTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), bottomLeftTile);
                     }
                     else if (!xFlip && yFlip)
                     {
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap3);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap4);
-                        tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap1);
-                        tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap2);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), bottomLeftTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), bottomRightTile);
+                        tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), topLeftTile);
+                        tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), topRightTile);
                     }
                     else if (xFlip)
                     {
                         if (yFlip)
                         {
-                            tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap4);
-                            tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2) & (tmpY * 2 - 1), tilemap3);
-                            tmp.SetAt((x * 2) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap2);
-                            tmp.SetAt((x * 2 + 1) & (tmpX * 2 - 1), (y * 2 + 1) & (tmpY * 2 - 1), tilemap1);
+                            tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), bottomRightTile);
+                            tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2) & (tilemapHeight * 2 - 1), bottomLeftTile);
+                            tilemap.SetAt((x * 2) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), topRightTile);
+                            tilemap.SetAt((x * 2 + 1) & (tilemapWidth * 2 - 1), (y * 2 + 1) & (tilemapHeight * 2 - 1), topLeftTile);
                         }
                     }
                 }
@@ -1066,13 +1066,13 @@ namespace Layer3BackgroundEditor
                     }
                 }
             }
-            return tmp;
+            return tilemap;
         }
 
         void createFromVram(byte[] vram, byte[] cgram, int tilemapAddress, int chrAddress, bool largeTiles, bool isWide, bool isTall)
         {
-            const int tmpX = 64;
-            const int tmpY = 64;
+            const int tilemapWidth = 64;
+            const int tilemapHeight = 64;
             //Conjure up the tilemap:
             
             if (largeTiles && (isWide || isTall))
@@ -1098,7 +1098,7 @@ namespace Layer3BackgroundEditor
 
             palette = new Palette(cgram);
 
-            backgroundEditor.ResizeTilemap(tmpX,tmpY);
+            backgroundEditor.ResizeTilemap(tilemapWidth,tilemapHeight);
             backgroundEditor.SetTilemap(createTilemapFromBytes(tilemapData, tilemapDataSize, largeTiles, isWide, isTall));
             RefreshTileSelectorTiles();
         }
@@ -1143,10 +1143,10 @@ namespace Layer3BackgroundEditor
             byte[] cgramData = new byte[512];
 
             byte layer012Control = file[layer012ControlOffset];
-            UInt16 vramOffset8K = readWordFromArray(file, tilemapAddressOffset);
+            UInt16 tilemapAddress = readWordFromArray(file, tilemapAddressOffset);
 
-            byte mode7Settings = file[tilemapSizeOffset];
-            UInt16 chrOffset = readWordFromArray(file, chrAddressOffset);
+            byte tilemapSize = file[tilemapSizeOffset];
+            UInt16 chrAddress = readWordFromArray(file, chrAddressOffset);
 
             
 
@@ -1155,12 +1155,12 @@ namespace Layer3BackgroundEditor
             Array.Copy(file, cgramOffset, cgramData, 0, 0x200);
 
             bool largeTiles = ((layer012Control & 0x4) != 0);
-            bool isWide = ((mode7Settings == 1 || mode7Settings == 3));
-            bool isTall = ((mode7Settings == 2 || mode7Settings == 3));
+            bool isWide = ((tilemapSize == 1 || tilemapSize == 3));
+            bool isTall = ((tilemapSize == 2 || tilemapSize == 3));
 
             savedImportedPalette = false;
 
-            createFromVram(vramData, cgramData, vramOffset8K, chrOffset, largeTiles, isWide, isTall);
+            createFromVram(vramData, cgramData, tilemapAddress, chrAddress, largeTiles, isWide, isTall);
         }
 
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1331,24 +1331,24 @@ namespace Layer3BackgroundEditor
                         {
                             int sX = xA - fromSelector.X;
                             int sY = yA - fromSelector.Y;
-                            int sW = -1;
-                            int sH = -1;
+                            int toX = -1;
+                            int toY = -1;
                             if (toSelector != Rectangle.Empty)
                             {
-                                sW = toSelector.X + (sX % toSelector.Width);
-                                sH = toSelector.Y + (sY % toSelector.Height);
+                                toX = toSelector.X + (sX % toSelector.Width);
+                                toY = toSelector.Y + (sY % toSelector.Height);
                             }
 
-                            Tile fT = (Tile)replace.fromTilemapSelector.GetTileAt(xA, yA);
+                            Tile fromTile = (Tile)replace.fromTilemapSelector.GetTileAt(xA, yA);
 
-                            Tile tT = null;
-                            if (sW != -1)
-                                tT = (Tile)replace.toTilemapSelector.GetTileAt(sW, sH);
-                            if (fT.TileIndex == tile.TileIndex)
+                            Tile toTile = null;
+                            if (toX != -1)
+                                toTile = (Tile)replace.toTilemapSelector.GetTileAt(toX, toY);
+                            if (fromTile.TileIndex == tile.TileIndex)
                             {
                                 tileIndexMatches = true;
-                                if (tT != null)
-                                    toTileIndex = tT.TileIndex;
+                                if (toTile != null)
+                                    toTileIndex = toTile.TileIndex;
                                 yA = fromSelector.Bottom;
                                 break; //y-break-condition
                             }
@@ -1507,7 +1507,7 @@ namespace Layer3BackgroundEditor
             //First, find all background images in the ROM:
             BackgroundImageInfo[] infos = GetAllBackgroundImageInfo(layer3TilemapGraphicsFilesTable, layer3ImageVramStartTable);
             //Remove any graphics that aren't shown by the 512 entries:
-            bool[] removed = new bool[infos.Length];
+            bool[] used = new bool[infos.Length];
             
             for (int i = 1; i < infos.Length; i++)
             {
@@ -1517,15 +1517,15 @@ namespace Layer3BackgroundEditor
                     if (entry.IsInteger())
                     {
                         int index = entry.IntegerValue.BitsToInt32();//index through table.
-                        if (index < removed.Length)
-                            removed[index] = true;
+                        if (index < used.Length)
+                            used[index] = true;
                     }
                 }
             }
             
             for(int i=1; i<infos.Length; i++)
             {
-                if (!removed[i])
+                if (!used[i])
                 {
                     //Before removing this background, however, check if its tilemap shares 
                     //an ExGFX file with another background.  If so, we should leave its file
@@ -1941,15 +1941,15 @@ namespace Layer3BackgroundEditor
 
         void UpdateGfxData(GraphicsFileInfoList fileList)
         {
-            int defaultGfxTileCount = allIndexedGraphics.Length / 8;
+            int chrSize = allIndexedGraphics.Length / 8;
             if(gfxSlot0!=-1 && gfxSlot0 != 127)
-            Array.Copy(fileList.GetBitmapAt(gfxSlot0), 0, allIndexedGraphics, 0, defaultGfxTileCount);
+            Array.Copy(fileList.GetBitmapAt(gfxSlot0), 0, allIndexedGraphics, 0, chrSize);
             if (gfxSlot1 != -1 && gfxSlot1 != 127)
-                Array.Copy(fileList.GetBitmapAt(gfxSlot1), 0, allIndexedGraphics, defaultGfxTileCount, defaultGfxTileCount);
+                Array.Copy(fileList.GetBitmapAt(gfxSlot1), 0, allIndexedGraphics, chrSize, chrSize);
             if (gfxSlot2 != -1 && gfxSlot2 != 127)
-                Array.Copy(fileList.GetBitmapAt(gfxSlot2), 0, allIndexedGraphics, defaultGfxTileCount * 2, defaultGfxTileCount);
+                Array.Copy(fileList.GetBitmapAt(gfxSlot2), 0, allIndexedGraphics, chrSize * 2, chrSize);
             if (gfxSlot3 != -1 && gfxSlot3 != 127)
-                Array.Copy(fileList.GetBitmapAt(gfxSlot3), 0, allIndexedGraphics, defaultGfxTileCount * 3, defaultGfxTileCount);
+                Array.Copy(fileList.GetBitmapAt(gfxSlot3), 0, allIndexedGraphics, chrSize * 3, chrSize);
 
             this.backgroundEditor.SetToFullRefresh();
             this.tileSelector.SetToFullRefresh();
@@ -1980,13 +1980,13 @@ namespace Layer3BackgroundEditor
             gfxSlot2 = g.fileIndex3;
             gfxSlot3 = g.fileIndex4;
 
-            int[] oldSlots = new int[] { gfxSlot0, gfxSlot1, gfxSlot2, gfxSlot3 };
+            int[] newSlots = new int[] { gfxSlot0, gfxSlot1, gfxSlot2, gfxSlot3 };
             for(int i=0; i<4; i++)
             {
-                if(oldSlots[i]!=-1)
+                if(newSlots[i]!=-1)
                 {
-                    byte[] gfxContents = fileList.GetBitmapAt(oldSlots[i]);
-                    if (oldSlots[i] == 127)
+                    byte[] gfxContents = fileList.GetBitmapAt(newSlots[i]);
+                    if (newSlots[i] == 127)
                         gfxContents = new byte[0x800];
                     Array.Copy(gfxContents, 0, allIndexedGraphics, i * (allIndexedGraphics.Length / 8), gfxContents.Length);
                 }
@@ -2024,8 +2024,8 @@ namespace Layer3BackgroundEditor
             if (g.DialogResult == DialogResult.Cancel)  //rejected/canceled... so the user quit or something?
                 return;
             SetChangesMade();
-            int changedValuesY1 = g.swapSlot1 * 0x80;
-            int changedValuesY2 = g.swapSlot2 * 0x80;
+            int slot1FirstTile = g.swapSlot1 * 0x80;
+            int slot2FirstTile = g.swapSlot2 * 0x80;
             if (g.swapSlot1 == 0)
                 gfxSlot0 = g.swapFile2;
             if (g.swapSlot1 == 1)
@@ -2050,8 +2050,8 @@ namespace Layer3BackgroundEditor
 
             for (int i = 0; i < 0x80; i++)
             {
-                int swapFile1 = changedValuesY1 + i;
-                int swapFile2 = changedValuesY2 + i;
+                int swapTile1 = slot1FirstTile + i;
+                int swapTile2 = slot2FirstTile + i;
 
                 for (int y = 0; y < backgroundEditor.TileCountY; y++)
                 {
@@ -2060,14 +2060,14 @@ namespace Layer3BackgroundEditor
                         if (!swapped[x, y])
                         {
                             Tile t = (Tile)backgroundEditor.GetTileAt(x, y);
-                            if (t.TileIndex == swapFile1)
+                            if (t.TileIndex == swapTile1)
                             {
-                                t.TileIndex = swapFile2;
+                                t.TileIndex = swapTile2;
                                 swapped[x, y] = true;
                             }
-                            else if (t.TileIndex == swapFile2)
+                            else if (t.TileIndex == swapTile2)
                             {
-                                t.TileIndex = swapFile1;
+                                t.TileIndex = swapTile1;
                                 swapped[x, y] = true;
                             }
                         }

@@ -36,11 +36,11 @@ namespace Layer3BackgroundEditor
 
 			for (int i = 0; i < 16 * 64; i++)
 			{
-				int mod = i % 16;
-				int div = i / 16;
+				int x = i % 16;
+				int y = i / 16;
 				var tile = new Tile(indexedGraphics, palette, i, false, false, 0, false);
-				fromTilemapSelector.SetTileAt(mod, div, tile);
-				toTilemapSelector.SetTileAt(mod, div, tile);
+				fromTilemapSelector.SetTileAt(x, y, tile);
+				toTilemapSelector.SetTileAt(x, y, tile);
 			}
 
 			fromPaletteNumberBox.SelectedIndex = 0;
