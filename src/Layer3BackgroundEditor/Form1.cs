@@ -336,7 +336,7 @@ namespace Layer3BackgroundEditor
                 MessageBox.Show("Cannot parse the sprite status bar patch--there is an error in the Layer3Behaviors table.");
                 return;
             }
-            logicIndex = (logicEntry.IntegerValue.ToInt32());
+            logicIndex = logicEntry.IntegerValue.ToInt32();
 
             int logicCount = mainPtrTable.Count;
             logicDescriptions = new string[logicCount];
@@ -491,8 +491,7 @@ namespace Layer3BackgroundEditor
             spriteStatusBarEnabled = opt.useSpriteStatusBar;
             spriteStatusBarTileValue = opt.spriteStatusBarTileValue;
             spriteStatusBarPaletteIndex = opt.spriteStatusBarPaletteIndex;
-            int newLogicIndex = opt.logicIndex;
-            saveBackgroundLogic(newLogicIndex);
+            saveBackgroundLogic(opt.logicIndex);
 
 
             opt.Dispose();
@@ -543,7 +542,7 @@ namespace Layer3BackgroundEditor
                 uint messageType = lParam >> 16;
                 if (messageType == 0x6942)
                 {
-                    uint changeType = (lParam & 0x3F);
+                    uint changeType = lParam & 0x3F;
                     uint newLevel = (lParam >> 6) & 0x3FF;
                     if (changeType == 1)
                     {
@@ -707,7 +706,6 @@ namespace Layer3BackgroundEditor
             PatchTable graphicsFiles2 = new PatchTable(patch, "Layer3ExGFX2");
             PatchTable graphicsFiles3 = new PatchTable(patch, "Layer3ExGFX3");
             PatchTable graphicsFiles4 = new PatchTable(patch, "Layer3ExGFX4");
-            PatchTable tilemapGfxFiles = new PatchTable(patch, "Layer3Images");
             PatchTable mapTable = new PatchTable(patch, "L3TilemapGFXFiles");
 
             gfxSlot0 = graphicsFiles.GetIntegerAt(sourceLevel);
@@ -716,16 +714,15 @@ namespace Layer3BackgroundEditor
             gfxSlot3 = graphicsFiles4.GetIntegerAt(sourceLevel);
 
 
-            int imageIndex = tilemapGfxFiles.GetIntegerAt(sourceLevel);
-            int imageIndex2 = tilemapGfxFiles.GetIntegerAt(sourceLevel);
+            int imageIndex = imagesTable.GetIntegerAt(sourceLevel);
             int mapSlot1;
             if (imageIndex != 0)
                 mapSlot1 = mapTable.GetIntegerAt((imageIndex - 1) * 2);
             else
                 mapSlot1 = 127;
             int mapSlot2;
-            if(imageIndex2!=0)
-                mapSlot2 = mapTable.GetIntegerAt((imageIndex2 - 1) * 2 + 1);
+            if(imageIndex!=0)
+                mapSlot2 = mapTable.GetIntegerAt((imageIndex - 1) * 2 + 1);
             else
                 mapSlot2 = 127;
 
@@ -821,8 +818,6 @@ namespace Layer3BackgroundEditor
         {
             string name = ((PictureBox)sender).Name;
             int paletteIndex = Convert.ToInt32(name[name.Length - 1].ToString());
-
-            int boxHeight = ((PictureBox)sender).Height;
 
             paletteComboBox.SelectedIndex = paletteIndex;
         }
@@ -925,13 +920,13 @@ namespace Layer3BackgroundEditor
             t.PaletteIndex = paletteComboBox.SelectedIndex;
             if (backgroundTileUpdateType == BackgroundTileUpdateType.UpdatePalette)
             {
-                ((Tile)e.Tile).Palette = palette;
-                ((Tile)e.Tile).InvalidateGraphics();
+                t.Palette = palette;
+                t.InvalidateGraphics();
             }
             else if (backgroundTileUpdateType == BackgroundTileUpdateType.UpdateIndexedGraphics)
             {
-                ((Tile)e.Tile).Data = allIndexedGraphics;
-                ((Tile)e.Tile).InvalidateGraphics();
+                t.Data = allIndexedGraphics;
+                t.InvalidateGraphics();
             }
         }
 
@@ -1155,8 +1150,8 @@ namespace Layer3BackgroundEditor
             Array.Copy(file, cgramOffset, cgramData, 0, 0x200);
 
             bool largeTiles = ((layer012Control & 0x4) != 0);
-            bool isWide = ((tilemapSize == 1 || tilemapSize == 3));
-            bool isTall = ((tilemapSize == 2 || tilemapSize == 3));
+            bool isWide = tilemapSize == 1 || tilemapSize == 3;
+            bool isTall = tilemapSize == 2 || tilemapSize == 3;
 
             savedImportedPalette = false;
 
@@ -1435,7 +1430,7 @@ namespace Layer3BackgroundEditor
                     UInt16 palette = (UInt16)((tile.PaletteIndex & 0x7) << 10);
                     UInt16 tileIndex = (UInt16)(tile.TileIndex & 0x3FF);
 
-                    UInt16 data = (UInt16)(((UInt16)yFlip) | ((UInt16)xFlip) | ((UInt16)priority) | ((UInt16)palette) | ((UInt16)tileIndex));
+                    UInt16 data = (UInt16)(yFlip | xFlip | priority | palette | tileIndex);
 
                     if (tileIndex >= 0x200)
                     {
@@ -1637,7 +1632,7 @@ namespace Layer3BackgroundEditor
                 //Update hexadecimal comments:
                 PatchTableRow lastRowTilemapTable = layer3TilemapGraphicsFilesTable.GetRowContainingIndex(bgIndex * 2 - 1);
                 lastRowTilemapTable.CommentString = " image " + bgIndex.ToString("X2") +
-                    " - used by at least level " + level.ToString("X"); ;
+                    " - used by at least level " + level.ToString("X");
                 lastRowTilemapTable.PreCommentSpaceString = "\t\t\t\t";
                 layer3TilemapGraphicsFilesTable.SetRowContainingIndex(bgIndex * 2 - 1, lastRowTilemapTable);
             }
@@ -1711,8 +1706,7 @@ namespace Layer3BackgroundEditor
                 return;
             }
             //Next, get the tilemap might already exist:
-            int mapGfxSlot = -1;
-            mapGfxSlot = fileList.GetMatchingGraphicsSlot(tilesTop);
+            int mapGfxSlot = fileList.GetMatchingGraphicsSlot(tilesTop);
             if(mapGfxSlot==-1)
             {
                 mapGfxSlot = fileList.GetUnusedGraphicsSlot();
@@ -1726,8 +1720,7 @@ namespace Layer3BackgroundEditor
 
             
 
-            int mapGfxSlot2 = -1;
-            mapGfxSlot2 = fileList.GetMatchingGraphicsSlot(tilesBottom);
+            int mapGfxSlot2 = fileList.GetMatchingGraphicsSlot(tilesBottom);
             if (mapGfxSlot2 == -1)
             {
                 mapGfxSlot2 = fileList.GetUnusedGraphicsSlot();
@@ -1966,7 +1959,7 @@ namespace Layer3BackgroundEditor
             UpdateGfxSlots(fileList);
 
             GraphicsSelector g = new GraphicsSelector(fileList, rom, this.palette, romDirectory, romPath,
-                this.level, gfxSlot0, gfxSlot1, gfxSlot2, gfxSlot3, GetChrData(0), GetChrData(1), GetChrData(2), GetChrData(3), Layer3BackgroundEditor.GraphicsSelector.Mode.Manage);
+                this.level, gfxSlot0, gfxSlot1, gfxSlot2, gfxSlot3, GetChrData(0), GetChrData(1), GetChrData(2), GetChrData(3), GraphicsSelector.Mode.Manage);
             g.TopMost = true;
             g.StartPosition = FormStartPosition.CenterParent;
             g.ShowDialog();

@@ -91,7 +91,7 @@ namespace Layer3BackgroundEditor
             int i = BitConverter.ToInt32(b, 0x3c);
             int secondsSince1970 = BitConverter.ToInt32(b, i + 8);
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0);
-            dt = dt.AddSeconds((double)secondsSince1970);
+            dt = dt.AddSeconds(secondsSince1970);
             dt = dt.Add(TimeZone.CurrentTimeZone.GetUtcOffset(dt));
             return dt;
         }

@@ -22,9 +22,7 @@ namespace Layer3BackgroundEditor
 
         public override T Clone<T>()
         {
-            T ret = (T)(object)new Tile(Data, Palette, TileIndex, FlipX, FlipY, PaletteIndex, Priority);
-
-            return ret;
+            return (T)(object)new Tile(Data, Palette, TileIndex, FlipX, FlipY, PaletteIndex, Priority);
         }
 
         public override void InvalidateGraphics()
