@@ -118,23 +118,19 @@ namespace Layer3BackgroundEditor
 		private void fromTilemapSelector_TilesSelecting(object sender, TilemapEditor.TilesSelectingEventArgs e)
 		{
 			this.fromRangeLabel.Text = "Range: " + e.Bounds.Width + " x " + e.Bounds.Height;
-			Rectangle to = this.toTilemapSelector.GetSelectedTilesBoundary();
-			
-			if (this.toRangeLabel.Text != this.fromRangeLabel.Text && to.Width != 1 && to.Height != 1 && to.Height != 0 && to.Width != 0)
-			{
-				this.toRangeLabel.ForeColor = Color.Red;
-			}
-			else
-			{
-				this.toRangeLabel.ForeColor = Color.Black;
-			}
+			updateToRangeColor(this.toTilemapSelector.GetSelectedTilesBoundary());
 		}
 
 		private void toTilemapSelector_TilesSelecting(object sender, TilemapEditor.TilesSelectingEventArgs e)
 		{
 			this.toRangeLabel.Text = "Range: " + e.Bounds.Width + " x " + e.Bounds.Height;
-			
-			if (this.toRangeLabel.Text != this.fromRangeLabel.Text && e.Bounds.Width != 1 && e.Bounds.Height != 1 && e.Bounds.Height != 0 && e.Bounds.Width != 0)
+			updateToRangeColor(e.Bounds);
+		}
+
+		//The target range is red when it differs from the source range and is more than one tile wide and high.
+		void updateToRangeColor(Rectangle to)
+		{
+			if (this.toRangeLabel.Text != this.fromRangeLabel.Text && to.Width != 1 && to.Height != 1 && to.Height != 0 && to.Width != 0)
 			{
 				this.toRangeLabel.ForeColor = Color.Red;
 			}
